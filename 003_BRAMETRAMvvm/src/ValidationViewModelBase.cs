@@ -1,0 +1,6 @@
+namespace BRAMETRA.Mvvm
+{
+	public class ValidationViewModelBase : ValidationModelBase
+	{
+	}
+}

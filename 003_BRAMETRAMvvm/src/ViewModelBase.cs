@@ -1,0 +1,6 @@
+namespace BRAMETRA.Mvvm
+{
+	public abstract class ViewModelBase : ModelBase
+	{
+	}
+}

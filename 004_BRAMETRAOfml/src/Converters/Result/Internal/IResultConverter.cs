@@ -1,0 +1,7 @@
+namespace BRAMETRA.Ofml.Converters.Result.Internal
+{
+    interface IResultConverter
+    {
+        object ConvertResult(string result);
+    }
+}

@@ -1,0 +1,17 @@
+using BRAMETRA.Data.Extensions;
+using BRAMETRA.Ofml.Packages.ofml.xoi;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace BRAMETRA.Ofml.Extensions
+{
+	internal static class DebugModesExtensions
+	{
+		internal static List<object> ToOfmlValues(this DebugModes debugModes)
+		{
+			List<object> ofmlValues = debugModes.GetFlags().Select(x => x.GetOfmlValue() ?? new DataTypes.Symbol(x.ToString())).ToList();
+			
+			return ofmlValues;
+		}
+	}
+}

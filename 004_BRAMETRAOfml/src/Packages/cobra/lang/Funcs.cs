@@ -1,0 +1,12 @@
+namespace BRAMETRA.Ofml.Packages.cobra.lang
+{
+    public static class Funcs
+    {
+        private static readonly GlobalMethod<DataTypes.OfmlType, DataTypes.MObject> typeOfMethode 
+            = new GlobalMethod<DataTypes.OfmlType, DataTypes.MObject>("cobra", "lang", "typeOf");
+        public static DataTypes.OfmlType typeOf(DataTypes.MObject mObject)
+        {
+            return typeOfMethode.CallMethode(mObject);
+        }
+    }
+}

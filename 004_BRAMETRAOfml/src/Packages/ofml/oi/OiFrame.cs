@@ -1,0 +1,37 @@
+using X3g.Plugin;
+using BRAMETRA.Ofml.DataTypes;
+using BRAMETRA.Ofml.Packages.brametra.afml;
+
+namespace BRAMETRA.Ofml.Packages.ofml.oi
+{
+
+    public class OiFrame : OiGeometry
+    {
+        public OiFrame(MObject mObject)
+            : base(mObject)
+        {
+
+        }
+
+
+        public GeVec3f GetDimensions()
+        {
+            return Block.GetDimensionsMethod.CallMethode(MObject.ObjRef);
+        }
+
+        public float GetThickness()
+        {
+            return Frame.GetThicknessMethod.CallMethode(MObject.ObjRef);
+        }
+
+        public void SetDimensions(GeVec3fArg dimensions)
+        {
+            Block.SetDimensionsMethod.CallMethode(MObject.ObjRef, dimensions);
+        }
+
+        public void SetThickness(float thickness)
+        {
+            Frame.SetThicknessMethod.CallMethode(MObject.ObjRef, thickness);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using BRAMETRA.Ofml.DataTypes;
+
+namespace BRAMETRA.Ofml.Packages.ofml.xoi
+{
+
+    public class xOiPlGroup : xOiPlElement
+    {
+        public xOiPlGroup(MObject mObject)
+            : base(mObject)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,96 @@
+/*
+ * Supplies every value of an enumeration type to markup, checking the type when it is assigned and
+ * requiring it again when the value is requested. A nullable enumeration gives an array one slot
+ * longer than the value list, typed as the underlying enum, so its first slot holds that enum's
+ * default value.
+ */
+using System;
+
+namespace BRAMETRA.Wpf.MarkupExtensions
+{
+
+    /// <summary>
+    /// A markup extension that takes in an enumeration type (i.e. DayOfWeek) and outputs
+    /// all of its values. For a nullable enumeration type the first item is left empty.
+    /// </summary>
+    public class EnumSourceExtension : MarkupExtensionBase
+    {
+
+
+        #region Constructors
+
+        public EnumSourceExtension()
+        {
+        }
+
+        public EnumSourceExtension(Type enumType)
+        {
+            EnumType = enumType;
+        }
+
+        #endregion
+
+
+        #region Properties
+
+        private Type _EnumType;
+
+        public Type EnumType
+        {
+            get
+            {
+                return _EnumType;
+            }
+
+            set
+            {
+                if (_EnumType == value)
+                {
+                    return;
+                }
+
+                // Null is accepted here so the type can be set later; ProvideValueCore rejects it.
+                if (value != null)
+                {
+                    // For DayOfWeek? the check runs on DayOfWeek.
+                    Type enumType = Nullable.GetUnderlyingType(value) ?? value;
+                    if (!enumType.IsEnum)
+                    {
+                        throw new ArgumentException("Type must be a type of an Enum.");    
+                    }
+                }
+
+                _EnumType = value;
+            }
+        }
+
+        #endregion
+
+
+        #region Methods
+
+        protected override object ProvideValueCore()
+        {
+            if (_EnumType == null)
+            {
+                throw new InvalidOperationException("The EnumType must be specified and can not be null.");
+            }
+
+            Type enumType = Nullable.GetUnderlyingType(_EnumType) ?? _EnumType;
+            Array values = Enum.GetValues(enumType);
+
+            // Equal only when EnumType is not nullable.
+            if (enumType == _EnumType)
+            {
+                return values;
+            }
+
+            // Example: DayOfWeek? makes 8 slots, with the seven values copied from index 1 onward.
+            Array tempArray = Array.CreateInstance(enumType, values.Length + 1);
+            values.CopyTo(tempArray, 1);
+            return tempArray;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,87 @@
+using BRAMETRA.PelvitorPlugin.OfmlConsole.IO.Data;
+using BRAMETRA.PelvitorPlugin.OfmlConsole.Planner.Debugging;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
+
+namespace BRAMETRA.PelvitorPlugin.OfmlConsole.IO
+{
+    public static class DebugSettingsIO
+    {
+        #region Public Methods
+
+        public static string Serialize(IEnumerable<DebugSetting> debugSettings)
+        {
+            var serializer = CreateXmlSerializer();
+            var xmlns = CreateXmlSerializerNamespaces();
+
+            var scopeSettings = new DebugSettingsManagerSerializable(debugSettings);
+
+            using (TextWriter writer = new StringWriter())
+            {
+                serializer.Serialize(writer, scopeSettings, xmlns);
+                return writer.ToString();
+            }
+        }
+
+        public static List<DebugSetting> Deserialize(string xmlScope)
+        {
+            var serializer = CreateXmlSerializer();
+
+            DebugSettingsManagerSerializable scopeSettings = null;
+
+            using (TextReader reader = new StringReader(xmlScope))
+            {
+                scopeSettings = serializer.Deserialize(reader) as DebugSettingsManagerSerializable;
+            }
+
+            return scopeSettings?.ToDebugSettings();
+        }
+
+        public static void Export(string fileName, IEnumerable<DebugSetting> debugSettings)
+        {
+            var serializer = CreateXmlSerializer();
+            var xmlns = CreateXmlSerializerNamespaces();
+
+            var scopeSettings = new DebugSettingsManagerSerializable(debugSettings);
+
+            using (TextWriter writer = new StreamWriter(fileName))
+            {
+                serializer.Serialize(writer, scopeSettings, xmlns);
+            }
+        }
+
+        public static List<DebugSetting> Import(string fileName)
+        {
+            var serializer = CreateXmlSerializer();
+
+            DebugSettingsManagerSerializable scopeSettings = null;
+
+            using (TextReader reader = new StreamReader(fileName))
+            {
+                scopeSettings = serializer.Deserialize(reader) as DebugSettingsManagerSerializable;
+            }
+
+            return scopeSettings?.ToDebugSettings();
+        }
+
+        #endregion Public Methods
+
+        #region Private Methods
+
+        private static XmlSerializer CreateXmlSerializer()
+        {
+            return new XmlSerializer(typeof(DebugSettingsManagerSerializable));
+        }
+
+        private static XmlSerializerNamespaces CreateXmlSerializerNamespaces()
+        {
+            var namespaces = new XmlSerializerNamespaces();
+            namespaces.Add(string.Empty, string.Empty);
+
+            return namespaces;
+        }
+
+        #endregion Private Methods
+    }
+}

@@ -1,0 +1,110 @@
+using BRAMETRA.PelvitorPlugin.OfmlConsole.IO.Data;
+using BRAMETRA.PelvitorPlugin.OfmlConsole.OfmlMethods;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Xml.Serialization;
+
+namespace BRAMETRA.PelvitorPlugin.OfmlConsole.IO
+{
+    public static class MethodSignaturesIO
+    {
+        #region Fields
+
+        private const string _MethodsResourceName = "BRAMETRA.PelvitorPlugin.OfmlConsole.etc.methods.xml";
+
+        #endregion Fields
+
+        #region Public Methods
+
+        public static string ReadEmbeddedKnownMethods()
+        {
+            string xmlMethods = string.Empty;
+
+            using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(_MethodsResourceName))
+            {
+                using (StreamReader sr = new StreamReader(stream))
+                {
+                    xmlMethods = sr.ReadToEnd();
+                }
+            }
+
+            return xmlMethods;
+        }
+
+        public static string Serialize(IEnumerable<MethodSignature> methodSignatures)
+        {
+            var serializer = CreateXmlSerializer();
+            var xmlns = CreateXmlSerializerNamespaces();
+
+            var ofmlScopeSignatures = new MethodManagerSerializable(methodSignatures);
+
+            using (TextWriter writer = new StringWriter())
+            {
+                serializer.Serialize(writer, ofmlScopeSignatures, xmlns);
+                return writer.ToString();
+            }
+        }
+
+        public static List<MethodSignature> Deserialize(string xmlSignatures)
+        {
+            var serializer = CreateXmlSerializer();
+
+            MethodManagerSerializable ofmlScopeSignatures = null;
+
+            using (TextReader reader = new StringReader(xmlSignatures))
+            {
+                ofmlScopeSignatures = serializer.Deserialize(reader) as MethodManagerSerializable;
+            }
+
+            return ofmlScopeSignatures?.ToMethodSignatures();
+        }
+
+        public static void Export(string fileName, IEnumerable<MethodSignature> methodSignatures)
+        {
+            var serializer = CreateXmlSerializer();
+            var xmlns = CreateXmlSerializerNamespaces();
+
+            var ofmlScopeSignatures = new MethodManagerSerializable(methodSignatures);
+
+            using (TextWriter writer = new StreamWriter(fileName))
+            {
+                serializer.Serialize(writer, ofmlScopeSignatures, xmlns);
+            }
+        }
+
+        public static List<MethodSignature> Import(string fileName)
+        {
+            var serializer = CreateXmlSerializer();
+
+            MethodManagerSerializable ofmlScopeSignatures = null;
+
+            using (TextReader reader = new StreamReader(fileName))
+            {
+                ofmlScopeSignatures = serializer.Deserialize(reader) as MethodManagerSerializable;
+            }
+
+            return ofmlScopeSignatures?.ToMethodSignatures();
+        }
+
+        #endregion Public Methods
+
+        #region Private Methods
+
+        private static XmlSerializer CreateXmlSerializer()
+        {
+            return new XmlSerializer(typeof(MethodManagerSerializable));
+        }
+
+        private static XmlSerializerNamespaces CreateXmlSerializerNamespaces()
+        {
+            var namespaces = new XmlSerializerNamespaces();
+            namespaces.Add(string.Empty, string.Empty);
+
+            return namespaces;
+        }
+
+        #endregion Private Methods
+    }
+
+}

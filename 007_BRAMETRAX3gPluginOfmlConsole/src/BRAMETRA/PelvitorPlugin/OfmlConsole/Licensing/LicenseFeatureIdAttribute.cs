@@ -1,0 +1,23 @@
+using System;
+
+namespace BRAMETRA.PelvitorPlugin.OfmlConsole.Licensing
+{
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = false)]
+    public class LicenseFeatureIdAttribute : Attribute
+    {
+        #region Ctor
+
+        public LicenseFeatureIdAttribute(string featureId)
+        {
+            FeatureId = featureId;
+        }
+
+        #endregion Ctor
+
+        #region Public Properties
+
+        public string FeatureId { get; }
+
+        #endregion Public Properties
+    }
+}

@@ -1,0 +1,13 @@
+using System.ComponentModel;
+
+namespace BRAMETRA.X3gPlugin.OfmlConsole
+{
+    public interface IManagableSetting : INotifyPropertyChanged
+    {
+        #region Properties
+
+        string Name { get; set; }
+
+        #endregion Properties
+    }
+}

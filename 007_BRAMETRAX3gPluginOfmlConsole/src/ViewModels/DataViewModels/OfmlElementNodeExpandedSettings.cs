@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+
+namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
+{
+  internal class OfmlElementNodeExpandedSettings
+  {
+    private Dictionary<string, bool> ChildrenExpended { get; } = new Dictionary<string, bool>();
+    private Dictionary<string, OfmlElementNodeExpandedSettings> ChildrenSettings { get; } = new Dictionary<string, OfmlElementNodeExpandedSettings>();
+
+    internal OfmlElementNodeExpandedSettings(List<OfmlElementNodeViewModel> children)
+    {
+      BuildUpSettings(children);
+    }
+
+    internal void RebuildSettings(List<OfmlElementNodeViewModel> children)
+    {
+      foreach (var child in children)
+      {
+        if (ChildrenExpended.TryGetValue(child.Name, out bool isExpended))
+        {
+          child.NodeIsExpanded = isExpended;
+
+          if (ChildrenSettings.TryGetValue(child.Name, out OfmlElementNodeExpandedSettings grandchildrenSettings))
+          {
+            grandchildrenSettings.RebuildSettings(child.Children);
+          }
+        }
+      }
+    }
+
+    private void BuildUpSettings(List<OfmlElementNodeViewModel> children)
+    {
+      foreach (var child in children)
+      {
+        ChildrenExpended[child.Name]  = child.NodeIsExpanded;
+        ChildrenSettings[child.Name] = new OfmlElementNodeExpandedSettings(child.Children);
+      }
+    }
+  }
+}
