@@ -16,7 +16,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Images
         public OfmlConsoleImageProvider() : base(Assembly.GetExecutingAssembly().GetName().Name)
         {
             ImageRootFolder = @"\";
-            ImageNotFoundBehaviour = BRAMETRA.Images.ImageNotFoundBehaviour.ThrowException;
+            ImageNotFoundBehaviour = BRAMETRA.Images.ImageNotFoundBehaviour.ThrowError;
         }
     }
 }

@@ -1,0 +1,9 @@
+namespace BRAMETRA.Data.Ofml
+{
+    /// <summary>Naming style of a property name, see <see cref="ArticlePropertyPath"/>.</summary>
+    public enum PropertyNameForming
+    {
+        NativeOCD,
+        MetaTypeNaProperty
+    }
+}

@@ -1,0 +1,11 @@
+namespace BRAMETRA.Mvvm.DataValidation
+{
+	public interface IValidationRule
+	{
+		string Error { get; }
+
+		bool HasError { get; }
+
+		bool Verify();
+	}
+}
