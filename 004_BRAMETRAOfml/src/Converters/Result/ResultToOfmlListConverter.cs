@@ -34,27 +34,27 @@ namespace BRAMETRA.Ofml.Converters.Result
     }
 
     [ResultConversion(typeof(OfmlVector<OfmlResult>))]
-    public class ResultToOfmlVectorConverterOfOfmlResult : ResultToOfmlListConverter<OfmlResult>
+    public class ResultToOfmlVectorConverterOfOfmlResult : ResultToOfmlVectorConverter<OfmlResult>
     {
     }
 
     [ResultConversion(typeof(OfmlVector<float>))]
-    public class ResultToOfmlVectorConverterOfFloat : ResultToOfmlListConverter<float>
+    public class ResultToOfmlVectorConverterOfFloat : ResultToOfmlVectorConverter<float>
     {
     }
 
     [ResultConversion(typeof(OfmlVector<int>))]
-    public class ResultToOfmlVectorConverterOfInt : ResultToOfmlListConverter<int>
+    public class ResultToOfmlVectorConverterOfInt : ResultToOfmlVectorConverter<int>
     {
     }
 
     [ResultConversion(typeof(OfmlVector<string>))]
-    public class ResultToOfmlVectorConverterOfString : ResultToOfmlListConverter<string>
+    public class ResultToOfmlVectorConverterOfString : ResultToOfmlVectorConverter<string>
     {
     }
 
     [ResultConversion(typeof(OfmlVector<Symbol>))]
-    public class ResultToOfmlVectorConverterOfSymbol : ResultToOfmlListConverter<Symbol>
+    public class ResultToOfmlVectorConverterOfSymbol : ResultToOfmlVectorConverter<Symbol>
     {
     }
 

@@ -63,22 +63,22 @@ namespace BRAMETRA.Ofml.Packages.ofml.go
             return MetaTypeElement.GetOrderGroupLabel2Method.CallMethode(MObject.ObjRef, language);
         }
 
-        public static readonly MemberVariable<DataTypes.Symbol> ModeMember = new MemberVariable<DataTypes.Symbol>("mMode");
-        public DataTypes.Symbol ProductDataType
+        public static readonly MemberVariable<Symbol> ModeMember = new MemberVariable<Symbol>("mMode");
+        public Symbol ProductDataType
         {
             get { return ModeMember.GetMember(this.MObject.ObjRef); }
         }
 
 
 
-        public static readonly Method<BRAMETRA.Ofml.DataTypes.MObject[], DataTypes.Symbol> GetPropChildrenMethod = new Method<BRAMETRA.Ofml.DataTypes.MObject[], DataTypes.Symbol>("getPropChildren");
-        public DataTypes.MObject[] GetPropChildren(DataTypes.Symbol property)
+        public static readonly Method<BRAMETRA.Ofml.DataTypes.MObject[], Symbol> GetPropChildrenMethod = new Method<BRAMETRA.Ofml.DataTypes.MObject[], Symbol>("getPropChildren");
+        public DataTypes.MObject[] GetPropChildren(Symbol property)
         {
             return GetPropChildrenMethod.CallMethode(MObject.ObjRef, property);
         }
 
-        public static readonly Method<GoMetaTypePropertyModes, DataTypes.Symbol> GetPropModeMethod = new Method<GoMetaTypePropertyModes, DataTypes.Symbol>("getPropMode");
-        public GoMetaTypePropertyModes GetPropMode(DataTypes.Symbol property)
+        public static readonly Method<GoMetaTypePropertyModes, Symbol> GetPropModeMethod = new Method<GoMetaTypePropertyModes, Symbol>("getPropMode");
+        public GoMetaTypePropertyModes GetPropMode(Symbol property)
         {
             return GetPropModeMethod.CallMethode(MObject.ObjRef, property);
         }
@@ -99,8 +99,8 @@ namespace BRAMETRA.Ofml.Packages.ofml.go
         private static readonly MemberVariable MTPropInfosMember = new MemberVariable("mMTPropInfos");
         public DataTypes.OfmlHash MTPropInfos { get { return new DataTypes.OfmlHash(MTPropInfosMember.ToExpression(this.MObject.ObjRef)); } }
 
-        public static readonly Method<bool, DataTypes.Symbol> IsNaPropMethod = new Method<bool, DataTypes.Symbol>("isNAProp");
-        public bool IsNaProp(DataTypes.Symbol property)
+        public static readonly Method<bool, Symbol> IsNaPropMethod = new Method<bool, Symbol>("isNAProp");
+        public bool IsNaProp(Symbol property)
         {
             return IsNaPropMethod.CallMethode(MObject.ObjRef, property);
         }

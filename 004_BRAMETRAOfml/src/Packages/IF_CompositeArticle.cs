@@ -1,0 +1,6 @@
+namespace BRAMETRA.Ofml.Packages
+{
+    public interface IF_CompositeArticle : IF_Article
+    {
+    }
+}
