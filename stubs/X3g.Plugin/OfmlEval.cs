@@ -54,13 +54,22 @@ namespace X3g.Plugin
 
         internal static bool HasMember(OfmlObject obj, string name)
         {
-            return _Methods.Contains(name) || obj.Members.ContainsKey(name)
-                || (name.Length > 3 && (name.StartsWith("get") || name.StartsWith("set")) && obj.Members.ContainsKey(name.Substring(3)));
+            return _Methods.Contains(name) || obj.Members.ContainsKey(name) || AccessedMember(obj, name) != null;
+        }
+
+        /// <summary>The member that a "getX"/"setX" call reads or writes, or null.</summary>
+        private static string AccessedMember(OfmlObject obj, string name)
+        {
+            if (name.Length <= 3 || !(name.StartsWith("get") || name.StartsWith("set")))
+                return null;
+            string member = name.Substring(3);
+            return obj.Members.ContainsKey(member) ? member : null;
         }
 
         internal static string Call(OfmlObject obj, string name, string[] args)
         {
             string arg = args.Length > 0 ? args[0] : null;
+            string key = arg == null ? null : Key(arg);
             switch (name)
             {
                 case "getName": return Quote(obj.Name);
@@ -71,7 +80,7 @@ namespace X3g.Plugin
                 case "getClass": return Quote(obj.ClassName);
                 case "getType": return obj.ClassName;
                 case "isA": return Bool(obj.IsA(arg));
-                case "hasMember": return Bool(arg != null && HasMember(obj, Key(arg)));
+                case "hasMember": return Bool(key != null && HasMember(obj, key));
                 case "getPosition": return Vector(obj.Position);
                 case "setPosition":
                 case "moveTo":
@@ -83,31 +92,29 @@ namespace X3g.Plugin
                     return Null;
                 case "_getMatrix": return Matrix(obj.Position);
                 case "_getWorldMatrix": return Matrix(WorldPosition(obj));
-                case "getPropValue": return arg != null && obj.Properties.TryGetValue(Key(arg), out var value) ? value : Null;
+                case "getPropValue": return key != null && obj.Properties.TryGetValue(key, out var value) ? value : Null;
                 case "setPropValue":
-                    if (args.Length < 2 || !obj.Properties.ContainsKey(Key(arg)))
+                    if (args.Length < 2 || !obj.Properties.ContainsKey(key))
                         return Bool(false);
-                    obj.Properties[Key(arg)] = args[1];
+                    obj.Properties[key] = args[1];
                     return Bool(true);
                 case "getPropKeys":
                 case "getPropertyKeys": return "@(" + string.Join(", ", obj.Properties.Keys.Select(x => "@" + x)) + ")";
-                case "hasProperty": return Bool(arg != null && obj.Properties.ContainsKey(Key(arg)));
+                case "hasProperty": return Bool(key != null && obj.Properties.ContainsKey(key));
                 case "hasProperties": return Bool(obj.Properties.Count > 0);
                 case "remove":
-                    var child = obj.Children.FirstOrDefault(x => x.Name == Key(arg));
+                    var child = obj.Children.FirstOrDefault(x => x.Name == key);
                     child?.Remove();
                     return Null;
             }
 
-            if (name.Length > 3 && obj.Members.ContainsKey(name.Substring(3)))
+            string member = AccessedMember(obj, name);
+            if (member != null && name.StartsWith("get") && args.Length == 0)
+                return obj.Members[member];
+            if (member != null && name.StartsWith("set") && args.Length == 1)
             {
-                if (name.StartsWith("get") && args.Length == 0)
-                    return obj.Members[name.Substring(3)];
-                if (name.StartsWith("set") && args.Length == 1)
-                {
-                    obj.Members[name.Substring(3)] = arg;
-                    return Null;
-                }
+                obj.Members[member] = arg;
+                return Null;
             }
 
             return Null;
