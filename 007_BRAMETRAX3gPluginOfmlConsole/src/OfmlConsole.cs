@@ -1,10 +1,11 @@
 using BRAMETRA.X3gPlugin.OfmlConsole.Images;
 using BRAMETRA.X3gPlugin.OfmlConsole.Licensing;
 using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
+using DefaultLogger = BRAMETRA.X3gPlugin.OfmlConsole.Logging.DefaultLogger;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization;
 using BRAMETRA.X3gPlugin.OfmlConsole.Extensions;
 using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging;
-using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Libs.CfApi;
+using static BRAMETRA.X3gPlugin.OfmlConsole.Planner.Libs.CfApi;
 using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Widgets;
 using BRAMETRA.X3gPlugin.OfmlConsole.Properties;
 using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels;

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
-using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Libs.CfApi;
+using static BRAMETRA.X3gPlugin.OfmlConsole.Planner.Libs.CfApi;
 using X3g.Plugin;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole

@@ -21,7 +21,8 @@ namespace X3g.Plugin
 
         IOfmlObject GetParent();
 
-        IEnumerable<IOfmlObject> GetChildren(bool onlyElements);
+        /// <summary>The children; with <paramref name="returnNames"/> true only the element children (the flag keeps the host's name).</summary>
+        IEnumerable<IOfmlObject> GetChildren(bool returnNames);
 
         bool CallMethod(string name, string args, out string result);
     }

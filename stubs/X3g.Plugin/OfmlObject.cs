@@ -56,9 +56,14 @@ namespace X3g.Plugin.Articles
 
         public bool IsA(string type) => Classes.Contains(type);
 
-        public IOfmlObject GetParent() => Father;
+        public OfmlObject GetParent() => Father;
 
-        public IEnumerable<IOfmlObject> GetChildren(bool onlyElements) => Children.Where(x => !onlyElements || x.Element).ToList();
+        /// <summary>The children; with <paramref name="returnNames"/> true only the element children (the flag keeps the host's name).</summary>
+        public IEnumerable<OfmlObject> GetChildren(bool returnNames) => Children.Where(x => !returnNames || x.Element).ToList();
+
+        IOfmlObject IOfmlObject.GetParent() => GetParent();
+
+        IEnumerable<IOfmlObject> IOfmlObject.GetChildren(bool returnNames) => GetChildren(returnNames);
 
         public bool CallMethod(string name, string args, out string result)
         {

@@ -39,5 +39,16 @@ namespace BRAMETRA.Data.Extensions
                 col.Add( collection.ElementAt( i ) );
             }
         }
+
+        /// <summary>
+        /// Removes <paramref name="count"/> items of the list, starting at <paramref name="index"/>.
+        /// </summary>
+        public static void RemoveRange<T>( this IList<T> list, int index, int count )
+        {
+            for ( int i = 0; i < count; i++ )
+            {
+                list.RemoveAt( index );
+            }
+        }
     }
 }

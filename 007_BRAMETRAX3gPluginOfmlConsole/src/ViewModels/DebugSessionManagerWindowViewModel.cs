@@ -344,12 +344,12 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             _DebugSettings.Clear();
         }
 
-        private void DebugSettingsManager_SettingAdded(object sender, BRAMETRA.X3gPlugin.OfmlConsole.Planner.SettingsManagerChangedEventArgs<BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging.DebugSetting> e)
+        private void DebugSettingsManager_SettingAdded(object sender, BRAMETRA.X3gPlugin.OfmlConsole.SettingsManagerChangedEventArgs<BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging.DebugSetting> e)
         {
             _DebugSettings.Add(new DataViewModels.DebugSettingViewModel(e.Setting));
         }
 
-        private void DebugSettingsManager_SettingRemoved(object sender, BRAMETRA.X3gPlugin.OfmlConsole.Planner.SettingsManagerChangedEventArgs<BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging.DebugSetting> e)
+        private void DebugSettingsManager_SettingRemoved(object sender, BRAMETRA.X3gPlugin.OfmlConsole.SettingsManagerChangedEventArgs<BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging.DebugSetting> e)
         {
             var debugSetting = _DebugSettings.Where(x => x.Name == e.Setting.Name).FirstOrDefault();
             if (debugSetting != null)

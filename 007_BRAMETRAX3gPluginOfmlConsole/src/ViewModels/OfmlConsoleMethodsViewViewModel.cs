@@ -19,7 +19,7 @@ using System.Windows.Data;
 using BRAMETRA.X3gPlugin.OfmlConsole.Extensions;
 using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scene;
 using BRAMETRA.Ofml;
-using BRAMETRA.X3gPlugin.Logging;
+using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 {

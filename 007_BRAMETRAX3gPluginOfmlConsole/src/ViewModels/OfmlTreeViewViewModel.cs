@@ -9,6 +9,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
     using BRAMETRA.X3gPlugin.OfmlConsole.Licensing;
     using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
     using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scene;
+    using OfmlElements = BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scene.OfmlElements;
     using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels;
     using Clipboard = System.Windows.Clipboard;
     using MessageBoxButton = System.Windows.MessageBoxButton;
@@ -202,7 +203,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
         {
             var option = Properties.UserSettings.Default.OfmlTree_ShowOnlyElements
                              ? OfmlElements.GetChildrenOption.OnlyElements
-                             : OfmlElements.GetChildrenOption.AllMembers;
+                             : OfmlElements.GetChildrenOption.All;
 
             CurrentOfmlItemInstance.ChildrenOption = option;
         }
@@ -255,7 +256,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
                                       {
                                           ChildrenOption = Properties.UserSettings.Default.OfmlTree_ShowOnlyElements
                                                                ? OfmlElements.GetChildrenOption.OnlyElements
-                                                               : OfmlElements.GetChildrenOption.AllMembers,
+                                                               : OfmlElements.GetChildrenOption.All,
                                           UpdateAutomatically =
                                               Properties.UserSettings.Default
                                                         .OfmlTree_UpdateTreeStructureAutomatically,

@@ -257,7 +257,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 
             if (TextInputDialog.Show(new InputDialogOptions(General.NewName)
             {
-                Title = Views.ScopeManagerWindow.RenameScopeCompilation,
+                Title = Localization.Views.ScopeManagerWindow.RenameScopeCompilation,
                 DefaultUserInput = compilation.Name,
                 Icon = InputDialogImage.Sorting,
                 OkButtonText = General.Rename,

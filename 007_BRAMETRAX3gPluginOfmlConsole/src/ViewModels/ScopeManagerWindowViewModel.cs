@@ -4,7 +4,6 @@ using BRAMETRA.X3gPlugin.OfmlConsole.Localization;
 using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
 using BRAMETRA.X3gPlugin.OfmlConsole.Planner;
 using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scopes;
-using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Utilities;
 using System.ComponentModel;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels

@@ -7,7 +7,6 @@ using BRAMETRA.Wpf.Controls.Dialogs;
 using BRAMETRA.Wpf.Controls.Dialogs.DataValidation;
 using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
 using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scopes;
-using BRAMETRA.X3gPlugin.OfmlConsole.Utilities;
 using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataValidation;
 using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels;
 using Messages = BRAMETRA.X3gPlugin.OfmlConsole.Localization.Messages;
@@ -106,7 +105,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             var validationRule = new ScopeInputValidationRule(SelectedCompilation.Compilation.Settings.Select(x => x.Name));
             var result = TextInputDialog.Show(new InputDialogOptions(General.NewScope)
             {
-                Title = Views.ScopeManagerWindow.AddNewScope,
+                Title = Localization.Views.ScopeManagerWindow.AddNewScope,
                 DefaultUserInput = string.Empty,
                 Icon = InputDialogImage.NewDocument,
                 OkButtonText = General.Add,
@@ -166,7 +165,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             var validationRule = new NameInputValidationRule(SelectedCompilation.Compilation.Settings.Select(x => x.Name).Where(x => x != setting.Name));
             var result = TextInputDialog.Show(new InputDialogOptions(General.NewName)
                 {
-                    Title = Views.ScopeManagerWindow.RenameScope,
+                    Title = Localization.Views.ScopeManagerWindow.RenameScope,
                     DefaultUserInput = setting.Name,
                     Icon = InputDialogImage.NewDocument,
                     OkButtonText = General.Rename,

@@ -15,6 +15,8 @@ namespace BRAMETRA.Wpf.Controls.Dialogs
 		Question,
 		Warning,
 		WinLogo,
-		Shield
+		Shield,
+		Sorting,
+		NewDocument
 	}
 }

@@ -52,7 +52,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging
                 DetailLevel = (uint)debugSetting.DetailLevel,
                 TraceLevel = (uint)debugSetting.TraceLevel,
                 Modes = debugSetting.Modes,
-                Output = DebugOutput.Stderr,
+                Output = DebugOutput.stderr,
                 EnableDebugInfo = true
             };
 

@@ -70,7 +70,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging
             // If no classes to traced, set debug class mode to none
             if (classes.IsNullOrEmpty())
             {
-                debugClassMode = DebugClassMode.None;
+                debugClassMode = DebugClassMode.IncludeNoClasses;
             }
             DebugSetting newDebugSetting = new DebugSetting(name) { TraceLevel = traceLevel, DetailLevel = detailLevel, Modes = modes, ClassMode = debugClassMode };
             // Classes has no setter, so the list is filled after construction instead of in the

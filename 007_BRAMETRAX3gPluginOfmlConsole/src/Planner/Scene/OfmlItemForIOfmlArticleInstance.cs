@@ -70,7 +70,7 @@ public class OfmlItemForIOfmlArticleInstance : OfmlElementForIOfmlObject , IOfml
 
   public override string ToString( bool printFullName , GetChildrenOption option , bool printFullNameOfChildren )
   {
-    return ( base.ToString( childName : Name , option : option , printFullNameOfChildren : printFullNameOfChildren ) ) ;
+    return ( base.ToString( nameToPrint : Name , option : option , printFullNameOfChildren : printFullNameOfChildren ) ) ;
   }
   private bool DelegatePropertyChangedEvent( IOfmlArticleInstance ofmlArticleInstance )
   {

@@ -14,7 +14,7 @@ public class OfmlItemForOfmlArticleInstance : OfmlElementForOfmlObject , IOfmlIt
   public event EventHandler<CommandObjectChangedEventArgs> CommandObjectChanged ;
   public event EventHandler<PropertiesChangedEventArgs>    PropertiesChanged ;
 
-  public OfmlItemForOfmlArticleInstance( OfmlArticleInstance ofmlArticleInstance ) : base( obj : ofmlArticleInstance.RootObject )
+  public OfmlItemForOfmlArticleInstance( OfmlArticleInstance ofmlArticleInstance ) : base( ofmlArticleInstance.RootObject )
   {
     _OfmlArticleInstance = ofmlArticleInstance ;
     
@@ -71,7 +71,7 @@ public class OfmlItemForOfmlArticleInstance : OfmlElementForOfmlObject , IOfmlIt
 
   public override string ToString( bool printFullName , GetChildrenOption option , bool printFullNameOfChildren )
   {
-    return ( base.ToString( childName : Name , option : option , printFullNameOfChildren : printFullNameOfChildren ) ) ;
+    return ( base.ToString( nameToPrint : Name , option : option , printFullNameOfChildren : printFullNameOfChildren ) ) ;
   }
   private bool DelegatePropertyChangedEvent( OfmlArticleInstance ofmlArticleInstance )
   {

@@ -86,7 +86,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scopes
                     {
                         var scopeSetting = new ScopeSetting(scope,
                             loggable: scopeCompilationAttr.Loggable,
-                            suppresslogs: scopeCompilationAttr.Suppress);
+                            suppress: scopeCompilationAttr.Suppress);
                         scopeCompilationSettings[scope] = scopeSetting;
                     }
                 }

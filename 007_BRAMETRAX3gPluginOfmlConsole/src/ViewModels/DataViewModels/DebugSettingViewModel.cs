@@ -36,62 +36,62 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
 
     public bool HasInfoMode
     {
-      get => DebugSetting.Modes.HasFlag(DebugModes.INFO);
-      set => SetFlagValue(DebugModes.INFO, value, nameof(HasInfoMode));
+      get => DebugSetting.Modes.HasFlag(DebugModes.Info);
+      set => SetFlagValue(DebugModes.Info, value, nameof(HasInfoMode));
     }
 
     public bool HasFuncMode
     {
-      get => DebugSetting.Modes.HasFlag(DebugModes.FUNC);
-      set => SetFlagValue(DebugModes.FUNC, value, nameof(HasFuncMode));
+      get => DebugSetting.Modes.HasFlag(DebugModes.Func);
+      set => SetFlagValue(DebugModes.Func, value, nameof(HasFuncMode));
     }
 
     public bool HasFunc2Mode
     {
-      get => DebugSetting.Modes.HasFlag(DebugModes.FUNC2);
-      set => SetFlagValue(DebugModes.FUNC2, value, nameof(HasFunc2Mode));
+      get => DebugSetting.Modes.HasFlag(DebugModes.Func2);
+      set => SetFlagValue(DebugModes.Func2, value, nameof(HasFunc2Mode));
     }
 
     public bool HasWarnMode
     {
-      get => DebugSetting.Modes.HasFlag(DebugModes.WARN);
-      set => SetFlagValue(DebugModes.WARN, value, nameof(HasWarnMode));
+      get => DebugSetting.Modes.HasFlag(DebugModes.Warn);
+      set => SetFlagValue(DebugModes.Warn, value, nameof(HasWarnMode));
     }
 
     public bool HasExplWarnMode
     {
-      get => DebugSetting.Modes.HasFlag(DebugModes.EXPL_WARN);
-      set => SetFlagValue(DebugModes.EXPL_WARN, value, nameof(HasExplWarnMode));
+      get => DebugSetting.Modes.HasFlag(DebugModes.ExplWarn);
+      set => SetFlagValue(DebugModes.ExplWarn, value, nameof(HasExplWarnMode));
     }
 
     public bool HasSemanticsMode
     {
-      get => DebugSetting.Modes.HasFlag(DebugModes.SEMANTICS);
-      set => SetFlagValue(DebugModes.SEMANTICS, value, nameof(HasSemanticsMode));
+      get => DebugSetting.Modes.HasFlag(DebugModes.Semantics);
+      set => SetFlagValue(DebugModes.Semantics, value, nameof(HasSemanticsMode));
     }
 
     public bool HasTableErrMode
     {
-      get => DebugSetting.Modes.HasFlag(DebugModes.TABLE_ERR);
-      set => SetFlagValue(DebugModes.TABLE_ERR, value, nameof(HasTableErrMode));
+      get => DebugSetting.Modes.HasFlag(DebugModes.TableErr);
+      set => SetFlagValue(DebugModes.TableErr, value, nameof(HasTableErrMode));
     }
 
     public bool HasCollisionMode
     {
-      get => DebugSetting.Modes.HasFlag(DebugModes.COLLISION);
-      set => SetFlagValue(DebugModes.COLLISION, value, nameof(HasCollisionMode));
+      get => DebugSetting.Modes.HasFlag(DebugModes.Collision);
+      set => SetFlagValue(DebugModes.Collision, value, nameof(HasCollisionMode));
     }
 
     public bool HasTimeMode
     {
-      get => DebugSetting.Modes.HasFlag(DebugModes.TIME);
-      set => SetFlagValue(DebugModes.TIME, value, nameof(HasTimeMode));
+      get => DebugSetting.Modes.HasFlag(DebugModes.Time);
+      set => SetFlagValue(DebugModes.Time, value, nameof(HasTimeMode));
     }
 
     public bool HasTime2Mode
     {
-      get => DebugSetting.Modes.HasFlag(DebugModes.TIME2);
-      set => SetFlagValue(DebugModes.TIME2, value, nameof(HasTime2Mode));
+      get => DebugSetting.Modes.HasFlag(DebugModes.Time2);
+      set => SetFlagValue(DebugModes.Time2, value, nameof(HasTime2Mode));
     }
 
     public DebugModes Modes => DebugSetting.Modes;

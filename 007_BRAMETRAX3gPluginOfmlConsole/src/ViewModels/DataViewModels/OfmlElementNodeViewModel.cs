@@ -187,7 +187,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
 
       if (IsArticle && _OfmlElement.HasMember(ArticleElement.GetArticleTextMethod.Name))
       {
-        var method = ArticleElement.GetArticleTextMethod.ToString(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, BRAMETRA.Ofml.Packages.ArticleTextFormat.Plain);
+        var method = ArticleElement.GetArticleTextMethod.ToString(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, BRAMETRA.Ofml.Packages.ArticleTextFormat.ShortText);
         ArticleShortText = _OfmlElement.CallMethod(method).As<string, BRAMETRA.Ofml.Converters.Result.ResultToArticleTextConverter>()?.Trim('"');
       }
       else

@@ -37,7 +37,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
         {
             get => Compilation.Name;
             set => SetProperty(Name, value,
-                               function: () => Compilation.Name = value,
+                               setPropertyAction: () => Compilation.Name = value,
                                propertyNames: nameof(Name));
         }
         public ICollectionView ScopesView { get; private set; }

@@ -33,7 +33,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Views.AttachedBehaviours
             DependencyProperty.RegisterAttached("InsertOfmlItemInstanceNameOnRightCtrl", typeof(bool), typeof(ComboBoxBehaviour), new UIPropertyMetadata(false, OnInsertOfmlItemInstanceNameOnRightCtrlChanged));
         /// <summary>
         /// Chooses the child set that Right Ctrl+D cycles through: true uses
-        /// GetChildrenOption.OnlyChildren, false uses RootsChildrenAndIChildrenChildren.
+        /// GetChildrenOption.OnlyElements, false uses All.
         /// </summary>
         public static readonly DependencyProperty InsertOnlyChildElementsProperty =
             DependencyProperty.RegisterAttached("InsertOnlyChildElements", typeof(bool), typeof(ComboBoxBehaviour), new PropertyMetadata(false));
@@ -130,7 +130,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Views.AttachedBehaviours
             {
                 return;
             }
-            var childrenOption = GetInsertOnlyChildElements(comboBox) ? GetChildrenOption.OnlyChildren : GetChildrenOption.RootsChildrenAndIChildrenChildren;
+            var childrenOption = GetInsertOnlyChildElements(comboBox) ? GetChildrenOption.OnlyElements : GetChildrenOption.All;
             InsertOfmlItemInstanceChildName(textBox, ofmlItemInstance, childrenOption);
         }
 

@@ -31,13 +31,13 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Views.TypeConverters
                 {
                     switch (mode)
                     {
-                        case CutableMode.CutNo:
+                        case CutableMode.NotDeletable:
                             return CutableModes.NotDeletable;
-                        case CutableMode.CutNameOnly:
+                        case CutableMode.DeletableThroughHigherLevelInstance:
                             return CutableModes.DeletableThroughHigherLevelInstance;
-                        case CutableMode.CutContent:
+                        case CutableMode.DeletableAndCopyableToClipboard:
                             return CutableModes.DeletableAndCopyableToClipboard;
-                        case CutableMode.CutContentAndKeep:
+                        case CutableMode.DeletableButNotCopyableToClipboard:
                             return CutableModes.DeletableButNotCopyableToClipboard;
                         default:
                             return mode.ToString();

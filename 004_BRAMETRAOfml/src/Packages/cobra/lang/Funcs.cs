@@ -4,7 +4,7 @@ namespace BRAMETRA.Ofml.Packages.cobra.lang
     {
         private static readonly GlobalMethod<DataTypes.OfmlType, DataTypes.MObject> typeOfMethode 
             = new GlobalMethod<DataTypes.OfmlType, DataTypes.MObject>("cobra", "lang", "typeOf");
-        public static DataTypes.OfmlType typeOf(DataTypes.MObject mObject)
+        public static DataTypes.OfmlType typeOf(this DataTypes.MObject mObject)
         {
             return typeOfMethode.CallMethode(mObject);
         }

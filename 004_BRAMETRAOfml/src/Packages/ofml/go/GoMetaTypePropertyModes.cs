@@ -24,5 +24,36 @@ namespace BRAMETRA.Ofml.Packages.ofml.go
         FilterPropertyValues = 262144,
         SelectionOfIntegers = 524288,
         SelectionOfFloats = 1048576,
+
+        MM_SUBPROPERTY = 4,
+
+        MM_INTERNAL_DEFINITION = 32768,
+
+        CM_LOCAL_CONSTRAINT = 65536,
+
+        CM_ABSTRACT = 2097152,
+
+        CM_DERIVED = 4194304,
+
+        CM_PROTECTED = 8388608,
+
+        CM_EXPLICIT_CHILD = 16777216,
+
+        CM_THIS_ONLY = 33554432,
+
+        CM_COMP_VALUE = 67108864,
+
+        CM_PROTOTYPE = 134217728,
+
+        CM_INTERNAL_DEFINITION = 268435456,
+
+        HP_HIGH_PRIORITY = 536870912,
+
+        HP_INTERNAL_DEFINITION = 1073741824,
+
+        /// <summary>
+        /// Not a mode of the meta type: the plug-in sets it for a property that isNaProp reports.
+        /// </summary>
+        NA_PROP = int.MinValue,
     };
 }

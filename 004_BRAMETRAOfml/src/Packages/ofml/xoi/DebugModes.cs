@@ -39,5 +39,11 @@ namespace BRAMETRA.Ofml.Packages.ofml.xoi
 
         [OfmlValue("@Time2")]
         Time2 = 512,
+
+        [OfmlValue("@Kernel")]
+        Kernel = 1024,
+
+        [OfmlValue("@Topology")]
+        Topology = 2048,
     }
 }

@@ -9,7 +9,7 @@ namespace BRAMETRA.Ofml.Packages.ofml.xoi
     {
         private static readonly GlobalMethod<OfmlList<OfmlType>, MObject> xOiGetClassesMethode = new GlobalMethod<OfmlList<OfmlType>, MObject>("ofml", "xoi", "xOiGetClasses");
 
-        public static OfmlList<OfmlType> xOiGetClasses(MObject mObject)
+        public static OfmlList<OfmlType> xOiGetClasses(this MObject mObject)
         {
             return xOiGetClassesMethode.CallMethode(mObject);
         }

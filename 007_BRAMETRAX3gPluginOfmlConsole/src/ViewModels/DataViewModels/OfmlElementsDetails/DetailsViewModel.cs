@@ -23,7 +23,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         {
             get => OfmlClassToDetailsMapping.GetKeepObjectDetailsOpen(DetailType);
             set => SetProperty(KeepOpen, value,
-                               function: () => OfmlClassToDetailsMapping.SetKeepObjectDetailsOpen(DetailType, value),
+                               setPropertyAction: () => OfmlClassToDetailsMapping.SetKeepObjectDetailsOpen(DetailType, value),
                                propertyNames: nameof(KeepOpen));
         }
         [Browsable(false)]

@@ -1,10 +1,10 @@
-using BRAMETRA.PelvitorPlugin.OfmlConsole.IO.Data;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Planner.Debugging;
+using BRAMETRA.X3gPlugin.OfmlConsole.IO.Data;
+using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 
-namespace BRAMETRA.PelvitorPlugin.OfmlConsole.IO
+namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
 {
     public static class DebugSettingsIO
     {

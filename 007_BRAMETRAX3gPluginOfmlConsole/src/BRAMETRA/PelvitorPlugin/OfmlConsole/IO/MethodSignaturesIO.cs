@@ -1,17 +1,17 @@
-using BRAMETRA.PelvitorPlugin.OfmlConsole.IO.Data;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.OfmlMethods;
+using BRAMETRA.X3gPlugin.OfmlConsole.IO.Data;
+using BRAMETRA.X3gPlugin.OfmlConsole.OfmlMethods;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
 
-namespace BRAMETRA.PelvitorPlugin.OfmlConsole.IO
+namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
 {
     public static class MethodSignaturesIO
     {
         #region Fields
 
-        private const string _MethodsResourceName = "BRAMETRA.PelvitorPlugin.OfmlConsole.etc.methods.xml";
+        private const string _MethodsResourceName = "BRAMETRA.X3gPlugin.OfmlConsole.etc.methods.xml";
 
         #endregion Fields
 

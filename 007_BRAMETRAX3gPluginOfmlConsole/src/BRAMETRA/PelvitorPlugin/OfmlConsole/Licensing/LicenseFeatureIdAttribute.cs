@@ -1,6 +1,6 @@
 using System;
 
-namespace BRAMETRA.PelvitorPlugin.OfmlConsole.Licensing
+namespace BRAMETRA.X3gPlugin.OfmlConsole.Licensing
 {
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = false)]
     public class LicenseFeatureIdAttribute : Attribute

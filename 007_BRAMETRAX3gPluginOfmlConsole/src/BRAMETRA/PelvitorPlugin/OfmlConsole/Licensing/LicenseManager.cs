@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Extensions;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Localization;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Logging;
+using BRAMETRA.X3gPlugin.OfmlConsole.Extensions;
+using BRAMETRA.X3gPlugin.OfmlConsole.Localization;
+using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
 
-namespace BRAMETRA.PelvitorPlugin.OfmlConsole.Licensing
+namespace BRAMETRA.X3gPlugin.OfmlConsole.Licensing
 {
     public sealed class LicenseManager
     {
@@ -24,7 +24,7 @@ namespace BRAMETRA.PelvitorPlugin.OfmlConsole.Licensing
             Logger = logger;
 
             Modules.ApplicationReady += Modules_ApplicationReady;
-            Modules.PelvitorAppPublisher.FeaturesChanged += AppManager_FeaturesChanged;
+            Modules.X3gAppPublisher.FeaturesChanged += AppManager_FeaturesChanged;
         }
 
         #endregion Ctor
@@ -118,12 +118,12 @@ namespace BRAMETRA.PelvitorPlugin.OfmlConsole.Licensing
 
         private bool IsLicenseAvailable()
         {
-            return Modules.PelvitorAppPublisher.IsFeatureEnabled(_pConLoginAppId);
+            return Modules.X3gAppPublisher.IsFeatureEnabled(_pConLoginAppId);
         }
 
         private bool IsFeatureAvailable(string featureId)
         {
-            return Modules.PelvitorAppPublisher.IsFeatureEnabled($"{_pConLoginAppId}:{featureId}");
+            return Modules.X3gAppPublisher.IsFeatureEnabled($"{_pConLoginAppId}:{featureId}");
         }
 
         private void ShowPluginLicensedGrowlNotification()

@@ -11,19 +11,22 @@ using BRAMETRA.Data.Extensions;
 using BRAMETRA.Mvvm;
 using BRAMETRA.Ofml;
 using BRAMETRA.Wpf.Controls.Dialogs;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Extensions;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Licensing;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Localization;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Localization.Views;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Logging;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Planner.Scene;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Planner.Scopes;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Properties;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.ViewModels.DataViewModels;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Views;
-using Pelvitor.Plugin;
+using BRAMETRA.X3gPlugin.OfmlConsole.Extensions;
+using BRAMETRA.X3gPlugin.OfmlConsole.Licensing;
+using LicenseManager = BRAMETRA.X3gPlugin.OfmlConsole.Licensing.LicenseManager;
+using BRAMETRA.X3gPlugin.OfmlConsole.Localization;
+using BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
+using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
+using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scene;
+using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scopes;
+using BRAMETRA.X3gPlugin.OfmlConsole.Properties;
+using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels;
+using BRAMETRA.X3gPlugin.OfmlConsole.Views;
+using OfmlConsoleView = BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views.OfmlConsoleView;
+using ScopeManagerWindow = BRAMETRA.X3gPlugin.OfmlConsole.Views.ScopeManagerWindow;
+using X3g.Plugin;
 
-namespace BRAMETRA.PelvitorPlugin.OfmlConsole.ViewModels
+namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 {
     public class OfmlConsoleDebugViewViewModel : ViewModelBase
     {
@@ -212,7 +215,7 @@ namespace BRAMETRA.PelvitorPlugin.OfmlConsole.ViewModels
         private void PrintHelp_Execute()
         {
             var title = PlannerAppDetails.GetDetails().OfmlConsole.Product + " " + $"v{PlannerAppDetails.GetDetails().OfmlConsole.Version} " + $"(Build: {PlannerAppDetails.GetDetails().OfmlConsole.BuildVersion})";
-            if (!LicenseManager.CheckFeature(LicenseFeature.Main, out LicenseFeatureState state, warnIfFeatureIsNotLicensed: false, warnIfFeatureIsNotVisible: false))
+            if (!LicenseManager.CheckFeature(LicenseFeature.Main, out LicenseFeatureState state, alwaysShowNotLicensedNotification: false, checkLicense: false))
             {
                 title = title + " - " + state.GetDisplayDiscription();
             }
@@ -230,11 +233,11 @@ namespace BRAMETRA.PelvitorPlugin.OfmlConsole.ViewModels
 
         private void ShowScopeManager_Execute()
         {
-            if (LicenseManager.CheckFeature(LicenseFeature.Main, out LicenseFeatureState state, warnIfFeatureIsNotLicensed: true, warnIfFeatureIsNotVisible: true))
+            if (LicenseManager.CheckFeature(LicenseFeature.Main, out LicenseFeatureState state, alwaysShowNotLicensedNotification: true, checkLicense: true))
             {
                 var window = new ScopeManagerWindow();
                 window.DataContext = new ScopeManagerWindowViewModel(Document.PlannerScopes, Log);
-                window.SetPlannerWindowHndl(Modules.PelvitorAppPublisher.GetMainWindow().Handle);
+                window.SetPlannerWindowHndl(Modules.X3gAppPublisher.GetMainWindow().Handle);
                 window.ShowDialog();
                 Document.PlannerScopes.SaveToUserSettings();
             }
@@ -275,7 +278,7 @@ namespace BRAMETRA.PelvitorPlugin.OfmlConsole.ViewModels
             AppendLineToLog(Environment.NewLine, notifyPropertyChanged: true);
 
             // If Plugin is Licensed, execute command, otherwise message box information.
-            if (LicenseManager.CheckFeature(LicenseFeature.Main, out var featState, warnIfFeatureIsNotLicensed: false, warnIfFeatureIsNotVisible: false))
+            if (LicenseManager.CheckFeature(LicenseFeature.Main, out var featState, alwaysShowNotLicensedNotification: false, checkLicense: false))
             {
                 var exeResult = ofmlItemInstance.CommandObject.CallMethod(ofmlCmd);
                 AppendLineToLog((String)exeResult);
@@ -338,13 +341,13 @@ namespace BRAMETRA.PelvitorPlugin.OfmlConsole.ViewModels
         public IOfmlItemInstance CurrentOfmlItemInstance
         {
             get => _CurrentOfmlItemInstance;
-            private set => SetProperty(ref _CurrentOfmlItemInstance, value, propertyName: nameof(CurrentOfmlItemInstance));
+            private set => SetProperty(ref _CurrentOfmlItemInstance, value, nameof(CurrentOfmlItemInstance));
         }
 
         public String OfmlCommand
         {
             get => _OfmlCommand;
-            set => SetProperty(ref _OfmlCommand, value, propertyName: nameof(OfmlCommand));
+            set => SetProperty(ref _OfmlCommand, value, nameof(OfmlCommand));
         }
 
         #endregion
@@ -356,7 +359,7 @@ namespace BRAMETRA.PelvitorPlugin.OfmlConsole.ViewModels
             get => _ActiveScopeCompilation;
             set
             {
-                if (SetProperty(ref _ActiveScopeCompilation, value, propertyName: nameof(ActiveScopeCompilation)))
+                if (SetProperty(ref _ActiveScopeCompilation, value, nameof(ActiveScopeCompilation)))
                 {
                     if (value.IsDeactivateOption)
                         UserSettings.Default.OfmlConsole_ActivePlannerScopeToLog = string.Empty;

@@ -158,10 +158,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         private void EvalProperties()
         {
             Program = ArticleElement.GetProgram();
-            ArticleNumber = ArticleElement.GetXArticleSpec(XArticleSpecType.AN);
-            VarCode = ArticleElement.GetXArticleSpec(XArticleSpecType.VAC);
-            OfmlVarCode = ArticleElement.GetXArticleSpec(XArticleSpecType.OV);
-            ArticleNumberFinal = ArticleElement.GetXArticleSpec(XArticleSpecType.AF);
+            ArticleNumber = ArticleElement.GetXArticleSpec(XArticleSpecType.Base);
+            VarCode = ArticleElement.GetXArticleSpec(XArticleSpecType.VarCode);
+            OfmlVarCode = ArticleElement.GetXArticleSpec(XArticleSpecType.OfmlVarCode);
+            ArticleNumberFinal = ArticleElement.GetXArticleSpec(XArticleSpecType.Final);
         }
 
         private string GetVarCodeDisplayValue(string value, bool formatVarCode)

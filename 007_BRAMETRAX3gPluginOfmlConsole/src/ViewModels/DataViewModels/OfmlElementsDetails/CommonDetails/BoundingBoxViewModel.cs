@@ -1,15 +1,13 @@
 using BRAMETRA.Ofml.DataTypes;
-using BRAMETRA.Wpf.DataAnnotations;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
 using BRAMETRA.X3gPlugin.OfmlConsole.Properties;
 using System;
 using ComponentModel = System.ComponentModel;
 using DataAnnotations = System.ComponentModel.DataAnnotations;
-using MvvmUtilitiesComps = BRAMETRA.Mvvm.Utilities.Components;
-using X3gPlugin = X3g.Plugin;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails
 {
+    using X3gPlugin = X3g.Plugin;
     public class BoundingBoxViewModel : BRAMETRA.Mvvm.ViewModelBase
     {
         //fields

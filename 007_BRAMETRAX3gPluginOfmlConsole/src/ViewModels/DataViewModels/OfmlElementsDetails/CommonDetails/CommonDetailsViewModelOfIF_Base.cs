@@ -64,9 +64,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.Name_Name,
-            Description = ObjectDetailsView.Name_Description,
-            GroupName = ObjectDetailsView.Group_Element,
+            Name = nameof(ObjectDetailsView.Name_Name),
+            Description = nameof(ObjectDetailsView.Name_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Element),
             Order = 0)]
         public string Name
         {
@@ -75,9 +75,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.Type_Name,
-            Description = ObjectDetailsView.Type_Description,
-            GroupName = ObjectDetailsView.Group_Element,
+            Name = nameof(ObjectDetailsView.Type_Name),
+            Description = nameof(ObjectDetailsView.Type_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Element),
             Order = 1)]
         public OfmlType Type
         {
@@ -93,9 +93,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.OdbName_Name,
-            Description = ObjectDetailsView.OdbName_Description,
-            GroupName = ObjectDetailsView.Group_Geometry,
+            Name = nameof(ObjectDetailsView.OdbName_Name),
+            Description = nameof(ObjectDetailsView.OdbName_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Geometry),
             Order = 10)]
         public string OdbName
         {
@@ -104,9 +104,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.OdbParams_Name,
-            Description = ObjectDetailsView.OdbParams_Description,
-            GroupName = ObjectDetailsView.Group_Geometry,
+            Name = nameof(ObjectDetailsView.OdbParams_Name),
+            Description = nameof(ObjectDetailsView.OdbParams_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Geometry),
             Order = 11)]
         public string OdbParams
         {
@@ -115,9 +115,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.CutableMode_Name,
-            Description = ObjectDetailsView.CutableMode_Description,
-            GroupName = ObjectDetailsView.Group_Geometry,
+            Name = nameof(ObjectDetailsView.CutableMode_Name),
+            Description = nameof(ObjectDetailsView.CutableMode_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Geometry),
             Order = 12)]
         [TypeConverter(typeof(CutableModeToStringTypeConverter))]
         public CutableMode CutableMode
@@ -133,9 +133,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.IsVisible_Name,
-            Description = ObjectDetailsView.IsVisible_Description,
-            GroupName = ObjectDetailsView.Group_Geometry,
+            Name = nameof(ObjectDetailsView.IsVisible_Name),
+            Description = nameof(ObjectDetailsView.IsVisible_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Geometry),
             Order = 13)]
         public bool IsVisible
         {
@@ -162,9 +162,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.IsSelectable_Name,
-            Description = ObjectDetailsView.IsSelectable_Description,
-            GroupName = ObjectDetailsView.Group_Geometry,
+            Name = nameof(ObjectDetailsView.IsSelectable_Name),
+            Description = nameof(ObjectDetailsView.IsSelectable_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Geometry),
             Order = 14)]
         public bool IsSelectable
         {
@@ -186,9 +186,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.IsEnabledCD_Name,
-            Description = ObjectDetailsView.IsEnabledCD_Description,
-            GroupName = ObjectDetailsView.Group_Geometry,
+            Name = nameof(ObjectDetailsView.IsEnabledCD_Name),
+            Description = nameof(ObjectDetailsView.IsEnabledCD_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Geometry),
             Order = 15)]
         public bool IsEnabledCD
         {
@@ -211,9 +211,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
 
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.Position_Name,
-            Description = ObjectDetailsView.Position_Description,
-            GroupName = ObjectDetailsView.Group_Geometry,
+            Name = nameof(ObjectDetailsView.Position_Name),
+            Description = nameof(ObjectDetailsView.Position_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Geometry),
             Order = 17)]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public PositionViewModel Position
@@ -223,9 +223,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.Rotation_Name,
-            Description = ObjectDetailsView.Rotation_Description,
-            GroupName = ObjectDetailsView.Group_Geometry,
+            Name = nameof(ObjectDetailsView.Rotation_Name),
+            Description = nameof(ObjectDetailsView.Rotation_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Geometry),
             Order = 18)]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public RotationViewModel Rotation
@@ -236,9 +236,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
 
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.LocalBounds_Name,
-            Description = ObjectDetailsView.LocalBounds_Description,
-            GroupName = ObjectDetailsView.Group_BoundingBox,
+            Name = nameof(ObjectDetailsView.LocalBounds_Name),
+            Description = nameof(ObjectDetailsView.LocalBounds_Description),
+            GroupName = nameof(ObjectDetailsView.Group_BoundingBox),
             Order = 30)]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public BoundingBoxViewModel LocalBounds
@@ -248,9 +248,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.LocalGeoBounds_Name,
-            Description = ObjectDetailsView.LocalGeoBounds_Description,
-            GroupName = ObjectDetailsView.Group_BoundingBox,
+            Name = nameof(ObjectDetailsView.LocalGeoBounds_Name),
+            Description = nameof(ObjectDetailsView.LocalGeoBounds_Description),
+            GroupName = nameof(ObjectDetailsView.Group_BoundingBox),
             Order = 31)]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public BoundingBoxViewModel LocalGeoBounds
@@ -260,9 +260,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.WorldBounds_Name,
-            Description = ObjectDetailsView.WorldBounds_Description,
-            GroupName = ObjectDetailsView.Group_BoundingBox,
+            Name = nameof(ObjectDetailsView.WorldBounds_Name),
+            Description = nameof(ObjectDetailsView.WorldBounds_Description),
+            GroupName = nameof(ObjectDetailsView.Group_BoundingBox),
             Order = 32)]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public BoundingBoxViewModel WorldBounds
@@ -272,9 +272,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.WorldGeoBounds_Name,
-            Description = ObjectDetailsView.WorldGeoBounds_Description,
-            GroupName = ObjectDetailsView.Group_BoundingBox,
+            Name = nameof(ObjectDetailsView.WorldGeoBounds_Name),
+            Description = nameof(ObjectDetailsView.WorldGeoBounds_Description),
+            GroupName = nameof(ObjectDetailsView.Group_BoundingBox),
             Order = 33)]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public BoundingBoxViewModel WorldGeoBounds

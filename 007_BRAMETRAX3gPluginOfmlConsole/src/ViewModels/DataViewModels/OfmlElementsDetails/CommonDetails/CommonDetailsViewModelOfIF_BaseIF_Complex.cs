@@ -18,9 +18,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         #endregion
         #region Property
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.IsEnabledChildCD_Name,
-            Description = ObjectDetailsView.IsEnabledChildCD_Description,
-            GroupName = ObjectDetailsView.Group_Geometry,
+            Name = nameof(ObjectDetailsView.IsEnabledChildCD_Name),
+            Description = nameof(ObjectDetailsView.IsEnabledChildCD_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Geometry),
             Order = 16)]
         public bool IsEnabledChildCD
         {
@@ -42,9 +42,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.Dimensions_Name,
-            Description = ObjectDetailsView.Dimensions_Description,
-            GroupName = ObjectDetailsView.Group_Geometry,
+            Name = nameof(ObjectDetailsView.Dimensions_Name),
+            Description = nameof(ObjectDetailsView.Dimensions_Description),
+            GroupName = nameof(ObjectDetailsView.Group_Geometry),
             Order = 19)]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public DimensionsViewModel Dimensions

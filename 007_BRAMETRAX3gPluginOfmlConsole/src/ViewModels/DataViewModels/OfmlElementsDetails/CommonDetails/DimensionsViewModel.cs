@@ -22,8 +22,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
 
         #region Property
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.Width_Name,
-            Description = ObjectDetailsView.Width_Description)]
+            Name = nameof(ObjectDetailsView.Width_Name),
+            Description = nameof(ObjectDetailsView.Width_Description))]
         public float Width
         {
             get { return _Width; }
@@ -31,8 +31,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.Height_Name,
-            Description = ObjectDetailsView.Height_Description)]
+            Name = nameof(ObjectDetailsView.Height_Name),
+            Description = nameof(ObjectDetailsView.Height_Description))]
         public float Height
         {
             get { return _Height; }
@@ -40,8 +40,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
 
         [Display(ResourceType = typeof(ObjectDetailsView),
-            Name = ObjectDetailsView.Depth_Name,
-            Description = ObjectDetailsView.Depth_Description)]
+            Name = nameof(ObjectDetailsView.Depth_Name),
+            Description = nameof(ObjectDetailsView.Depth_Description))]
         public float Depth
         {
             get { return _Depth; }

@@ -6,11 +6,10 @@ using System;
 using System.Windows;
 using ComponentModel = System.ComponentModel;
 using DataAnnotations = System.ComponentModel.DataAnnotations;
-using MvvmUtilitiesComps = BRAMETRA.Mvvm.Utilities.Components;
-using X3gPlugin = X3g.Plugin;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails
 {
+    using X3gPlugin = X3g.Plugin;
     public class PositionViewModel : BRAMETRA.Mvvm.ViewModelBase
     {
         //fields
@@ -18,6 +17,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         private Axes _TranslationAxes;
 
         //constructor
+        internal PositionViewModel(BRAMETRA.Ofml.Packages.IF_Base element) : this(element.GetTrAxis, element.GetPosition, element.SetTrAxis, element.SetPosition) { }
+
+        internal PositionViewModel(Primitive element) : this(element.GetTrAxis, element.GetPosition, element.SetTrAxis, element.SetPosition) { }
+
         private PositionViewModel(Func<Axes> getTrAxis, Func<X3gPlugin.GeVec3f> getPosition, Action<Axes> setTrAxis, Action<GeVec3fArg> setPosition)
         {
             this.GetTrAxis = getTrAxis;
@@ -32,10 +35,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         [ComponentModel.Browsable(false)]
         public bool IsXAxisUnlocked
         {
-            get { return this._TranslationAxes.HasFlag(Axes.X); }
+            get { return this._TranslationAxes.HasFlag(Axes.PX); }
             set
             {
-                if (value) this._TranslationAxes |= Axes.X; else this._TranslationAxes &= ~Axes.X;
+                if (value) this._TranslationAxes |= Axes.PX; else this._TranslationAxes &= ~Axes.PX;
                 SetTrAxis(this._TranslationAxes);
                 this.OnPropertyChanged(nameof(IsXAxisUnlocked));
             }
@@ -43,10 +46,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         [ComponentModel.Browsable(false)]
         public bool IsYAxisUnlocked
         {
-            get { return this._TranslationAxes.HasFlag(Axes.Y); }
+            get { return this._TranslationAxes.HasFlag(Axes.PY); }
             set
             {
-                if (value) this._TranslationAxes |= Axes.Y; else this._TranslationAxes &= ~Axes.Y;
+                if (value) this._TranslationAxes |= Axes.PY; else this._TranslationAxes &= ~Axes.PY;
                 SetTrAxis(this._TranslationAxes);
                 this.OnPropertyChanged(nameof(IsYAxisUnlocked));
             }
@@ -54,10 +57,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         [ComponentModel.Browsable(false)]
         public bool IsZAxisUnlocked
         {
-            get { return this._TranslationAxes.HasFlag(Axes.Z); }
+            get { return this._TranslationAxes.HasFlag(Axes.PZ); }
             set
             {
-                if (value) this._TranslationAxes |= Axes.Z; else this._TranslationAxes &= ~Axes.Z;
+                if (value) this._TranslationAxes |= Axes.PZ; else this._TranslationAxes &= ~Axes.PZ;
                 SetTrAxis(this._TranslationAxes);
                 this.OnPropertyChanged(nameof(IsZAxisUnlocked));
             }

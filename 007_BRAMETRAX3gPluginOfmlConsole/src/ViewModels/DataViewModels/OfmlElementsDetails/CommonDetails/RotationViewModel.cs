@@ -1,17 +1,15 @@
 using BRAMETRA.Ofml.DataTypes;
 using BRAMETRA.Ofml.Packages.brametra.afml;
-using BRAMETRA.Wpf.DataAnnotations;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
 using BRAMETRA.X3gPlugin.OfmlConsole.Properties;
 using System;
 using System.Windows;
 using ComponentModel = System.ComponentModel;
 using DataAnnotations = System.ComponentModel.DataAnnotations;
-using MvvmUtilitiesComps = BRAMETRA.Mvvm.Utilities.Components;
-using X3gPlugin = X3g.Plugin;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails
 {
+    using X3gPlugin = X3g.Plugin;
     public class RotationViewModel : BRAMETRA.Mvvm.ViewModelBase
     {
         //fields
@@ -21,6 +19,12 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         private Axes _RotationAxes;
 
         //constructor
+
+        internal RotationViewModel(BRAMETRA.Ofml.Packages.IF_Base element) : this(element.GetRtAxis, element.GetRotation, element.SetRtAxis, element.Rotate) { }
+
+
+        internal RotationViewModel(Primitive element) : this(element.GetRtAxis, element.GetRotation, element.SetRtAxis, element.Rotate) { }
+
 
         private RotationViewModel(Func<Axes> getRtAxis, Func<Axes, float> getRotation, Action<Axes> setRtAxis, Action<Axes, float> rotate)
         {
@@ -47,10 +51,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         [ComponentModel.Browsable(false)]
         public bool IsXAxisUnlocked
         {
-            get => this._RotationAxes.HasFlag(Axes.X);
+            get => this._RotationAxes.HasFlag(Axes.PX);
             set
             {
-                if (value) this._RotationAxes |= Axes.X; else this._RotationAxes &= ~Axes.X;
+                if (value) this._RotationAxes |= Axes.PX; else this._RotationAxes &= ~Axes.PX;
                 SetRtAxis(this._RotationAxes);
                 this.OnPropertyChanged(nameof(IsXAxisUnlocked));
             }
@@ -58,10 +62,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         [ComponentModel.Browsable(false)]
         public bool IsYAxisUnlocked
         {
-            get => this._RotationAxes.HasFlag(Axes.Y);
+            get => this._RotationAxes.HasFlag(Axes.PY);
             set
             {
-                if (value) this._RotationAxes |= Axes.Y; else this._RotationAxes &= ~Axes.Y;
+                if (value) this._RotationAxes |= Axes.PY; else this._RotationAxes &= ~Axes.PY;
                 SetRtAxis(this._RotationAxes);
                 this.OnPropertyChanged(nameof(IsYAxisUnlocked));
             }
@@ -69,10 +73,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         [ComponentModel.Browsable(false)]
         public bool IsZAxisUnlocked
         {
-            get => this._RotationAxes.HasFlag(Axes.Z);
+            get => this._RotationAxes.HasFlag(Axes.PZ);
             set
             {
-                if (value) this._RotationAxes |= Axes.Z; else this._RotationAxes &= ~Axes.Z;
+                if (value) this._RotationAxes |= Axes.PZ; else this._RotationAxes &= ~Axes.PZ;
                 SetRtAxis(this._RotationAxes);
                 this.OnPropertyChanged(nameof(IsZAxisUnlocked));
             }
@@ -85,7 +89,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
             set
             {
                 var oldValue = this._XRotation;
-                SetProperty(ref this._XRotation, this.ConvertDisplayValueToRotation(value), () => Rotate(Axes.X, this.ConvertDisplayValueToRotation(value) - oldValue), nameof(X));
+                SetProperty(ref this._XRotation, this.ConvertDisplayValueToRotation(value), () => Rotate(Axes.PX, this.ConvertDisplayValueToRotation(value) - oldValue), nameof(X));
             }
         }
 
@@ -96,7 +100,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
             set
             {
                 var oldValue = this._YRotation;
-                SetProperty(ref this._YRotation, this.ConvertDisplayValueToRotation(value), () => Rotate(Axes.Y, this.ConvertDisplayValueToRotation(value) - oldValue), nameof(Y));
+                SetProperty(ref this._YRotation, this.ConvertDisplayValueToRotation(value), () => Rotate(Axes.PY, this.ConvertDisplayValueToRotation(value) - oldValue), nameof(Y));
             }
         }
 
@@ -107,7 +111,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
             set
             {
                 var oldValue = this._ZRotation;
-                SetProperty(ref this._ZRotation, this.ConvertDisplayValueToRotation(value), () => Rotate(Axes.Z, this.ConvertDisplayValueToRotation(value) - oldValue), nameof(Z));
+                SetProperty(ref this._ZRotation, this.ConvertDisplayValueToRotation(value), () => Rotate(Axes.PZ, this.ConvertDisplayValueToRotation(value) - oldValue), nameof(Z));
             }
         }
 
@@ -127,9 +131,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
 
         internal void Refresh()
         {
-            this._XRotation = this.GetRotation(Axes.X);
-            this._YRotation = this.GetRotation(Axes.Y);
-            this._ZRotation = this.GetRotation(Axes.Z);
+            this._XRotation = this.GetRotation(Axes.PX);
+            this._YRotation = this.GetRotation(Axes.PY);
+            this._ZRotation = this.GetRotation(Axes.PZ);
             this.OnPropertyChanged(nameof(X), nameof(Y), nameof(Z));
             this.RotationAxis = this.GetRtAxis();
         }

@@ -28,7 +28,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         /// </summary>
         [Display(ResourceType = typeof(ObjectDetailsView), Name = nameof(ObjectDetailsView.CreatedChildren_Name),
             Description = nameof(ObjectDetailsView.CreatedChildren_Description), Order = 5)]
-        public List<MObject> CreatedChildren => !MTPropertyModes.HasFlag(GoMetaTypePropertyModes.CreatingAllowedMask)
+        public List<MObject> CreatedChildren => !MTPropertyModes.HasFlag(GoMetaTypePropertyModes.ChildCreatingProperty)
             ? new List<MObject>()
             : GoMetaTypeElement.GetPropChildren(PropertyKey).ToList();
     }

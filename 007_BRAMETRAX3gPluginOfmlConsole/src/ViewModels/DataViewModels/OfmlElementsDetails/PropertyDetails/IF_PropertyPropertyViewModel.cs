@@ -24,19 +24,19 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
 
         public override bool IsVisible
         {
-            get => State != PropertyState.PROP_INVISIBLE;
+            get => State != PropertyState.Invisible;
             set
             {
-                State = value ? PropertyState.PROP_VISIBLE : PropertyState.PROP_INVISIBLE;
+                State = value ? PropertyState.Visible : PropertyState.Invisible;
                 OnPropertyChanged(nameof(IsVisible));
             }
         }
         public override bool IsEditable
         {
-            get => State == PropertyState.PROP_EDITABLE;
+            get => State == PropertyState.Editable;
             set
             {
-                State = value ? PropertyState.PROP_EDITABLE : PropertyState.PROP_VISIBLE;
+                State = value ? PropertyState.Editable : PropertyState.Visible;
                 OnPropertyChanged(nameof(IsEditable));
             }
         }
@@ -44,7 +44,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
 
         protected PropertyState State
         {
-            get => PropertyElement.GetPropState(PropertyKey) ?? PropertyState.PROP_INVISIBLE;
+            get => PropertyElement.GetPropState(PropertyKey) ?? PropertyState.Invisible;
             set
             {
                 PropertyElement.SetPropState(PropertyKey, value);

@@ -22,7 +22,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
         internal OfmlPropertyDescriptor(GoMetaType goMetaTypeElement, Symbol propertyKey) : base((string)propertyKey, new Attribute[0])
         {
-            if (goMetaTypeElement.GetPropMode(propertyKey).HasFlag(GoMetaTypePropertyModes.CREATING))
+            if (goMetaTypeElement.GetPropMode(propertyKey).HasFlag(GoMetaTypePropertyModes.ChildCreatingProperty))
             {
                 Property = new GoMetaTypeChildCreatingPropertyViewModel(goMetaTypeElement, propertyKey);
             }

@@ -1,11 +1,11 @@
 using BRAMETRA.Data;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Planner.Debugging;
+using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging;
 using BRAMETRA.Ofml.Packages.ofml.xoi;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 
-namespace BRAMETRA.PelvitorPlugin.OfmlConsole.IO.Data
+namespace BRAMETRA.X3gPlugin.OfmlConsole.IO.Data
 {
     [XmlRoot("Setting")]
     public class DebugSettingSerializable : ICopyFrom<DebugSetting>

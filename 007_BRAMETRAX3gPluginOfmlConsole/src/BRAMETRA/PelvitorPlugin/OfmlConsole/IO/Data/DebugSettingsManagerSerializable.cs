@@ -1,10 +1,10 @@
 using BRAMETRA.Data;
-using BRAMETRA.PelvitorPlugin.OfmlConsole.Planner.Debugging;
+using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 
-namespace BRAMETRA.PelvitorPlugin.OfmlConsole.IO.Data
+namespace BRAMETRA.X3gPlugin.OfmlConsole.IO.Data
 {
     [XmlRoot("DebugSettingsManager")]
     public class DebugSettingsManagerSerializable : ICopyFrom<IEnumerable<DebugSetting>>

@@ -1,4 +1,4 @@
-namespace BRAMETRA.PelvitorPlugin.OfmlConsole.Localization.Enums {
+namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Enums {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace BRAMETRA.PelvitorPlugin.OfmlConsole.Localization.Enums {
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BRAMETRA.PelvitorPlugin.OfmlConsole.Localization.Enums.LicenseFeatureState", typeof(LicenseFeatureState).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BRAMETRA.X3gPlugin.OfmlConsole.Localization.Enums.LicenseFeatureState", typeof(LicenseFeatureState).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

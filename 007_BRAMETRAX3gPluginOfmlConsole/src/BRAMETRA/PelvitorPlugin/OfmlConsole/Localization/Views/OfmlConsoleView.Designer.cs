@@ -1,4 +1,4 @@
-namespace BRAMETRA.PelvitorPlugin.OfmlConsole.Localization.Views {
+namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
     using System;
     
     
@@ -29,7 +29,7 @@ namespace BRAMETRA.PelvitorPlugin.OfmlConsole.Localization.Views {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BRAMETRA.PelvitorPlugin.OfmlConsole.Localization.Views.OfmlConsoleView", typeof(OfmlConsoleView).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views.OfmlConsoleView", typeof(OfmlConsoleView).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

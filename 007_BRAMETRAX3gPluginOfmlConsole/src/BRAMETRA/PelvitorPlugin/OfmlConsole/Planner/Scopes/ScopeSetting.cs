@@ -15,7 +15,7 @@ using System;
 using Win=System.Windows;
 
 
-namespace BRAMETRA.PelvitorPlugin.OfmlConsole.Planner.Scopes
+namespace BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scopes
 {
     /// <summary>
     /// Represents an individual setting in the collection of <see cref="ScopeSettings"/>.

@@ -1,6 +1,5 @@
 using BRAMETRA.Ofml.DataTypes;
 using BRAMETRA.Ofml.Packages.ofml.oi;
-using BRAMETRA.Ofml.Packages.ofml.PF;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
 using System.ComponentModel;
 using Display = System.ComponentModel.DataAnnotations.DisplayAttribute;

@@ -2,18 +2,15 @@ using BRAMETRA.Ofml.DataTypes;
 using BRAMETRA.Ofml.Packages.cobra.lang;
 using BRAMETRA.Ofml.Packages.brametra.afml;
 using BRAMETRA.Ofml.Packages.ofml.xoi;
-using BRAMETRA.Wpf.DataAnnotations;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
-using BRAMETRA.X3gPlugin.OfmlConsole.Services;
 using System;
 using System.Collections.Generic;
 using ComponentModel = System.ComponentModel;
 using DataAnnotations = System.ComponentModel.DataAnnotations;
-using MvvmUtilitiesComps = BRAMETRA.Mvvm.Utilities.Components;
-using X3gPlugin = X3g.Plugin;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails.brametra.afml
 {
+    using X3gPlugin = X3g.Plugin;
     public class PrimitiveViewModel : DetailsViewModel<Primitive>
     {
         private string _Name;

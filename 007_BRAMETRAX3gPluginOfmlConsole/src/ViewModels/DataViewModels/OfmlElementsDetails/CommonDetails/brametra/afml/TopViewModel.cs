@@ -1,18 +1,15 @@
 using BRAMETRA.Ofml.DataTypes;
 using BRAMETRA.Ofml.Packages.brametra.afml;
-using BRAMETRA.Wpf.DataAnnotations;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
 using BRAMETRA.X3gPlugin.OfmlConsole.Properties;
-using BRAMETRA.X3gPlugin.OfmlConsole.Services;
 using System;
 using System.Linq;
 using ComponentModel = System.ComponentModel;
 using DataAnnotations = System.ComponentModel.DataAnnotations;
-using MvvmUtilitiesComps = BRAMETRA.Mvvm.Utilities.Components;
-using X3gPlugin = X3g.Plugin;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails.brametra.afml
 {
+    using X3gPlugin = X3g.Plugin;
     public class TopViewModel : PrimitiveViewModel
     {
         private bool _IsVisible;

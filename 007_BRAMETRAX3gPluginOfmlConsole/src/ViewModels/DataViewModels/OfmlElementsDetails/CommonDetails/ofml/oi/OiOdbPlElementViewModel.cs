@@ -1,9 +1,6 @@
 using BRAMETRA.Ofml.Packages.ofml.oi;
-using BRAMETRA.Wpf.DataAnnotations;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
-using BRAMETRA.X3gPlugin.OfmlConsole.Services;
 using DataAnnotations = System.ComponentModel.DataAnnotations;
-using MvvmUtilitiesComps = BRAMETRA.Mvvm.Utilities.Components;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails.ofml.oi
 {

@@ -35,10 +35,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
             return new PropertyDescriptorCollection(propertyCollection.Where(x => x != null).ToArray());
         }
 
-        private OfmlPropertyDescriptor GetGoMetaTypePropertyDescriptor(BRAMETRA.Ofml.DataTypes.Symbol property) =>
+        private OfmlPropertyDescriptor GetGoMetaTypePropertyDescriptor(BRAMETRA.Data.Ofml.Symbol property) =>
             new OfmlPropertyDescriptor(this.PropertyElement, property);
 
-        private OfmlPropertyDescriptor GetPropertyDescriptor(BRAMETRA.Ofml.DataTypes.Symbol property) =>
+        private OfmlPropertyDescriptor GetPropertyDescriptor(BRAMETRA.Data.Ofml.Symbol property) =>
             new OfmlPropertyDescriptor((IF_Property2)this.PropertyElement, property);
     }
 }
