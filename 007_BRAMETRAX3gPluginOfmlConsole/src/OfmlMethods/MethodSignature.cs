@@ -28,7 +28,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.OfmlMethods
                     Parameters[i] = parameters.ElementAt(i);
         }
 
-        public string Name { get => _Name; set => SetProperty(ref _Name, value); }
+        public string Name { get => _Name; set => SetProperty(ref _Name, value, nameof(Name)); }
 
         public DataType? ReturnType { get; set; }
 

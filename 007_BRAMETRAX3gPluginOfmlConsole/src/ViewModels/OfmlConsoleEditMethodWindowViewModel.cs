@@ -38,7 +38,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
         }
 
         [Display(ResourceType = typeof(OfmlConsoleEditMethodWindow), Name = nameof(OfmlConsoleEditMethodWindow.Parameters_Name), Description = nameof(OfmlConsoleEditMethodWindow.Parameters_Description), GroupName = nameof(OfmlConsoleEditMethodWindow.Group_Method))]
-        public List<MethodParameter> Parameters { get; } = new();
+        public List<MethodParameter> Parameters => Method.Parameters.Values.ToList();
 
         [Display(ResourceType = typeof(OfmlConsoleEditMethodWindow), Name = nameof(OfmlConsoleEditMethodWindow.Description_Name), Description = nameof(OfmlConsoleEditMethodWindow.Description_Description), GroupName = nameof(OfmlConsoleEditMethodWindow.Group_Method))]
         public string Description

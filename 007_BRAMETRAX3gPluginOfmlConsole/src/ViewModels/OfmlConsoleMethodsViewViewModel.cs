@@ -218,14 +218,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 
         private void AddNewMethodSignature_Execute()
         {
-            var dlg = new OfmlConsoleEditMethodWindow
-            {
-                Title = Localization.Views.OfmlConsoleEditMethodWindow.Title_Add,
-            };
-            var methodVM = new OfmlConsoleEditMethodWindowViewModel();
-            dlg.DataContext = methodVM; //DataContext setzen vor dem Zuweisen von PlannerWindowHandle um das Binding des Titles zu behalten
-            dlg.SetPlannerWindowHndl(Modules.X3gAppPublisher.GetMainWindow().Handle);
-            dlg.ShowDialog();
+            var method = EditMethodSignature(null, Localization.Views.OfmlConsoleEditMethodWindow.Title_Add);
+            if (method != null) Document.MethodManager.AddSetting(method);
         }
 
         private void ClearMethodSignatureFilter_Execute()
@@ -250,14 +244,11 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
         /// <param name="method"></param>
         private void EditMethodSignature_Execute(MethodSignatureViewModel method)
         {
-            var dlg = new OfmlConsoleEditMethodWindow
-            {
-                Title = Localization.Views.OfmlConsoleEditMethodWindow.Title_Edit,
-            };
-            var methodVM = new OfmlConsoleEditMethodWindowViewModel();
-            dlg.DataContext = methodVM; //DataContext setzen vor dem Zuweisen von PlannerWindowHandle um das Binding des Titles zu behalten
-            dlg.SetPlannerWindowHndl(Modules.X3gAppPublisher.GetMainWindow().Handle);
-            dlg.ShowDialog();
+            var signature = Document.MethodManager.GetSetting(method.Name);
+            var edited = EditMethodSignature(signature, Localization.Views.OfmlConsoleEditMethodWindow.Title_Edit);
+            if (edited == null) return;
+            signature.CopyFrom(edited);
+            MethodSignaturesView.Refresh();
         }
 
         private void ExportMethods_Execute()
@@ -445,7 +436,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
         #region -- Private Methods --
         private MethodSignature EditMethodSignature(MethodSignature method, string dialogTitle)
         {
-            var methodVM = new OfmlConsoleEditMethodWindowViewModel();
+            var methodVM = new OfmlConsoleEditMethodWindowViewModel(method);
+            methodVM.KnownGroups.AddRange(Document.MethodManager.Settings.Select(x => x.Group).Distinct());
 
             var dlg = new OfmlConsoleEditMethodWindow
             {

@@ -250,7 +250,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 
         private void ExecuteOfmlCommand_Execute(String ofmlCommand)
         {
-            if (ofmlCommand == String.Empty)
+            if (ofmlCommand == null)
                 return;
 
             ofmlCommand = ofmlCommand.Trim();
