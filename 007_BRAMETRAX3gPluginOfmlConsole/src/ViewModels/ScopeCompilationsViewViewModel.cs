@@ -51,7 +51,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 
             set
             {
-                if (SetProperty(ref _SelectedCompilation, value))
+                if (SetProperty(ref _SelectedCompilation, value, nameof(SelectedCompilation)))
                 {
                     CopyScopeCompilationCommand.RaiseCanExecuteChanged();
                     DeleteScopeCompilationCommand.RaiseCanExecuteChanged();

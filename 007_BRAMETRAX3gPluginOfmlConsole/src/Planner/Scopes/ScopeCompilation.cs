@@ -33,7 +33,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scopes
             get { return _Name; }
             set
             {
-                SetProperty(ref _Name, value);
+                SetProperty(ref _Name, value, nameof(Name));
             }
         }
         private string _Name = string.Empty; 
