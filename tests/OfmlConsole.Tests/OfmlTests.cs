@@ -10,6 +10,7 @@ using Xunit;
 
 namespace OfmlConsole.Tests
 {
+    [Collection("OfmlScene")]
     public class OfmlTests
     {
         public OfmlTests()

@@ -77,7 +77,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         public override void Refresh()
         {
             EvalProperties();
-            OnPropertyChanged(null);
+            base.Refresh();
         }
         #endregion
 

@@ -1,0 +1,162 @@
+using System.Linq;
+using BRAMETRA.X3gPlugin.OfmlConsole;
+using BRAMETRA.X3gPlugin.OfmlConsole.Licensing;
+using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
+using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels;
+using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels;
+using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails;
+using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scene.OfmlElements;
+using X3g.Plugin;
+using X3g.Plugin.Articles;
+using Xunit;
+using Common = BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails;
+using Article = BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.ArticleDetails;
+using Plugin = BRAMETRA.X3gPlugin.OfmlConsole.OfmlConsole;
+
+namespace OfmlConsole.Tests
+{
+    // Same collection as OfmlTests: its constructor clears the static scene (OfmlEval.Objects).
+    [Collection("OfmlScene")]
+    public class SceneJobTests
+    {
+        private readonly Plugin _Plugin;
+        private readonly LicenseManager _License;
+        private readonly DocumentSpace _Doc;
+        private readonly PluginLog _Log;
+
+        public SceneJobTests()
+        {
+            _Plugin = new Plugin();
+            _Log = new PluginLog(_Plugin.X3gApp, _Plugin.Log);
+            _License = new LicenseManager(_Plugin, _Log);
+            _Doc = new DocumentSpace(_Plugin, _Log);
+        }
+
+        // An OFML article "<name>" (OiPlElement) with an element child "<name>.leg" (Block) and a helper child that is no element.
+        private OfmlArticleInstance Scene(string name)
+        {
+            var root = new OfmlObject(name, "::ofml::oi::OiPlElement") { Article = true, Position = new GeVec3f(1, 2, 3) };
+            root.Members["Program"] = "@prg";
+            root.Members["Width"] = "2.5";
+            new OfmlObject(name + ".leg", "::brametra::afml::Block", root, "::brametra::afml::Primitive");
+            new OfmlObject(name + ".aux", "::brametra::afml::Block", root) { Element = false };
+            return new OfmlArticleInstance(root);
+        }
+
+        private void Select(OfmlArticleInstance article)
+        {
+            ((ArticleManager)_Plugin.X3gArticles).CurrentInstance = article;
+            _Plugin.X3gEvent(EventType.ArticleSelected, null);
+        }
+
+        [Fact]
+        public void ArticleSelectedShowsTheDetailsOfTheSelectedObject()
+        {
+            var details = new ObjectDetailsViewViewModel(_Doc, _License, _Log);
+            Assert.False(_License.CheckFeature(LicenseFeature.Main, out var state, true));
+            Assert.Equal(LicenseFeatureState.NotAvailable, state);
+            Assert.False(details.IsLicensed);
+
+            Select(Scene("sjDetails"));
+
+            var common = Assert.IsType<Common.ofml.oi.OiPlElementViewModel>(details.CurrentObjectDetails[0]);
+            Assert.Equal(DetailType.Common, common.DetailType);
+            Assert.Equal("sjDetails", common.Name);
+            Assert.Equal("::ofml::oi::OiPlElement", common.Type.ToString());
+            Assert.Equal(new[] { 1f, 2f, 3f }, new[] { common.Position.X, common.Position.Y, common.Position.Z });
+            Assert.Equal(2.5f, common.Dimensions.Width);
+            var article = Assert.IsType<Article.ofml.oi.OiPlElementViewModel>(details.CurrentObjectDetails[1]);
+            Assert.Equal("@prg", article.Program.ToString());
+            Assert.Equal(new[] { DetailType.Common, DetailType.Article, DetailType.Properties, DetailType.OfmlClass },
+                         details.CurrentObjectDetails.Select(x => x.DetailType).ToArray());
+            Assert.True(details.IsUpToDate);
+        }
+
+        [Fact]
+        public void DetailsFollowTheSceneTheSelectedObjectAndItsClass()
+        {
+            var details = new ObjectDetailsViewViewModel(_Doc, _License, _Log);
+            var articleInstance = Scene("sjRules");
+            Select(articleInstance);
+
+            // a change of the article's properties refreshes every detail from the scene
+            var root = OfmlEval.Objects["sjRules"];
+            root.Members["Program"] = "@other";
+            root.Position = new GeVec3f(4, 5, 6);
+            articleInstance.Properties.OnPropertiesChanged();
+            Assert.Equal(4f, ((Common.ofml.oi.OiPlElementViewModel)details.CurrentObjectDetails[0]).Position.X);
+            Assert.Equal("@other", ((Article.ofml.oi.OiPlElementViewModel)details.CurrentObjectDetails[1]).Program.ToString());
+
+            // a selected Block child maps through "Is Primitive" to the primitive's common details; it has no article details
+            articleInstance.SetSelectedObject(OfmlEval.Objects["sjRules.leg"]);
+            Select(articleInstance);
+            var common = Assert.IsType<Common.brametra.afml.PrimitiveViewModel>(details.CurrentObjectDetails[0]);
+            Assert.Equal(DetailType.Common, common.DetailType);
+            Assert.Equal(new[] { true, false, false, false }, details.CurrentObjectDetails.Select(x => x.DetailsAvailable).ToArray());
+        }
+
+        [Fact]
+        public void ArticleSelectedBuildsTheTreeOfTheArticle()
+        {
+            var tree = new OfmlTreeViewViewModel(_Doc, _License, _Log);
+            Assert.False(_License.IsFeatureAvailable(LicenseFeature.Main, out _, true));
+            Assert.False(tree.IsLicensed);
+
+            var articleInstance = Scene("sjTree");
+            articleInstance.SetSelectedObject(OfmlEval.Objects["sjTree.leg"]);
+            Select(articleInstance);
+
+            var root = Assert.Single(tree.CurrentOfmlItemInstances);
+            Assert.Equal("sjTree", root.Name);
+            Assert.True(root.IsArticle && root.NodeIsExpanded);
+            var leg = Assert.Single(root.Children);
+            Assert.Equal("leg", leg.LocalName);
+            Assert.Equal("::brametra::afml::Block", leg.ClassName);
+            Assert.True(leg.NodeIsSelected);
+            Assert.Equal("sjTree [::ofml::oi::OiPlElement] (Article)\r\n\tleg [::brametra::afml::Block]".Replace("\r\n", System.Environment.NewLine), root.ToString());
+        }
+
+        [Fact]
+        public void TreeShowsAllChildrenOnRequestAndFiltersByNameAndClass()
+        {
+            var tree = new OfmlTreeViewViewModel(_Doc, _License, _Log);
+            Select(Scene("sjFilter"));
+            var root = tree.CurrentOfmlItemInstances[0];
+
+            root.ChildrenOption = GetChildrenOption.All;
+            Assert.Equal(new[] { "leg", "aux" }, root.Children.Select(x => x.LocalName));
+            var leg = root.Children[0];
+
+            var filter = tree.NodeFilter;
+            Assert.False(filter.IsActive);
+            Assert.True(root.ShowFilteredNode && leg.ShowFilteredNode);
+
+            filter.Filter = "le";   // wildcard: anchored at the start, open at the end
+            Assert.True(filter.IsActive);
+            Assert.True(leg.FilterApplies);
+            Assert.True(root.ShowFilteredNode);
+            Assert.True(root.FilterAppliesToChild);
+            Assert.False(root.Children[1].ShowFilteredNode);
+            Assert.Equal(1, root.FilteredChildren);
+
+            filter.Filter = "LEG";
+            Assert.False(leg.FilterApplies);
+            filter.FilterIsCaseSensitive = false;
+            Assert.True(leg.FilterApplies);
+
+            filter.Filter = "::brametra::afml::bl";   // class names match too, unless class filtering is off
+            Assert.True(leg.FilterApplies);
+            filter.FilterClassName = false;
+            Assert.False(leg.FilterApplies);
+
+            filter.FilterIsRegex = true;
+            filter.Filter = "eg$";
+            Assert.True(leg.FilterApplies);
+            Assert.False(filter.IsMatch("sjFilter"));
+
+            filter.FilterElementName = false;
+            Assert.False(filter.IsActive);
+            Assert.True(root.Children[1].ShowFilteredNode);
+        }
+    }
+}
