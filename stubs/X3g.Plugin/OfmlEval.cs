@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text;
 using X3g.Plugin.Articles;
@@ -23,6 +24,9 @@ namespace X3g.Plugin
             "getPosition", "setPosition", "moveTo", "translate", "_getMatrix", "_getWorldMatrix", "getPropValue",
             "setPropValue", "getPropKeys", "getPropertyKeys", "hasProperty", "hasProperties", "remove"
         };
+
+        /// <summary>The host's OFML debug output (stderr): debug.out in the host root, the folder above its program folder.</summary>
+        public static string DebugLogFile => Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(typeof(OfmlEval).Assembly.Location)), "debug.out");
 
         public string Eval(string expression)
         {
@@ -102,6 +106,12 @@ namespace X3g.Plugin
                 case "getPropertyKeys": return "@(" + string.Join(", ", obj.Properties.Keys.Select(x => "@" + x)) + ")";
                 case "hasProperty": return Bool(key != null && obj.Properties.ContainsKey(key));
                 case "hasProperties": return Bool(obj.Properties.Count > 0);
+                case "setDebugInfo":
+                    // the host's debug switch: a debug info vector turns debugging on, an empty one off; it writes the log file
+                    obj.Members["DebugInfo"] = arg == null || arg == "[]" ? Null : arg;
+                    File.AppendAllText(DebugLogFile, obj.Name + ".setDebugInfo(" + arg + ")" + Environment.NewLine);
+                    return Null;
+                case "getDebugInfo": return obj.Members.TryGetValue("DebugInfo", out var info) ? info : Null;
                 case "remove":
                     var child = obj.Children.FirstOrDefault(x => x.Name == key);
                     child?.Remove();

@@ -178,7 +178,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
                     MessageBox.Show(BRAMETRA.X3gPlugin.OfmlConsole.Localization.Messages.DebugSettingsExportError, BRAMETRA.X3gPlugin.OfmlConsole.Localization.Messages.ExportError, MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
-                Log.WriteMessage(BRAMETRA.X3gPlugin.OfmlConsole.Localization.Messages.ScopesExportedSuccessfully, LogLevel.Info | LogLevel.Growl);
+                Log.WriteMessage(BRAMETRA.X3gPlugin.OfmlConsole.Localization.Messages.DebugSettingsExportedSuccessfully, LogLevel.Info | LogLevel.Growl);
             }
         }
 
