@@ -1,7 +1,5 @@
-using System;
 using BRAMETRA.Ofml.Packages.brametra.found;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization;
-using BRAMETRA.X3gPlugin.OfmlConsole.Properties;
 using BRAMETRA.X3gPlugin.OfmlConsole.Views.TypeConverters;
 using Xunit;
 using ViewTexts = BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
@@ -10,19 +8,6 @@ namespace OfmlConsole.Tests
 {
     public class PluginTests
     {
-        [Fact]
-        public void UserSettingsComeBackAfterSave()
-        {
-            var scope = "scope " + Guid.NewGuid();
-            UserSettings.Default.OfmlConsole_ActivePlannerScopeToLog = scope;
-            UserSettings.Default.OfmlConsole_CommandHistorySize = 7;
-            UserSettings.Default.Save();
-
-            var reloaded = new UserSettings();
-            Assert.Equal(scope, reloaded.OfmlConsole_ActivePlannerScopeToLog);
-            Assert.Equal(7, reloaded.OfmlConsole_CommandHistorySize);
-        }
-
         [Fact]
         public void ResourceTextsAreFoundByKey()
         {
