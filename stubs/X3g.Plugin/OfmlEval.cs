@@ -22,7 +22,8 @@ namespace X3g.Plugin
         {
             "getName", "getFather", "getRoot", "getChildren", "getElements", "getClass", "getType", "isA", "hasMember",
             "getPosition", "setPosition", "moveTo", "translate", "_getMatrix", "_getWorldMatrix", "getPropValue",
-            "setPropValue", "getPropKeys", "getPropertyKeys", "hasProperty", "hasProperties", "remove"
+            "setPropValue", "getPropKeys", "getPropertyKeys", "hasProperty", "hasProperties", "remove",
+            "getPropName", "getPropPos", "getPropState2", "getPropValue2", "getPropMode", "isNAProp"
         };
 
         /// <summary>The host's OFML debug output (stderr): debug.out in the host root, the folder above its program folder.</summary>
@@ -104,6 +105,13 @@ namespace X3g.Plugin
                     return Bool(true);
                 case "getPropKeys":
                 case "getPropertyKeys": return "@(" + string.Join(", ", obj.Properties.Keys.Select(x => "@" + x)) + ")";
+                case "getPropName": return key != null && obj.Properties.ContainsKey(key) ? Quote(key) : Null;
+                case "getPropPos": return obj.Properties.Keys.ToList().IndexOf(key).ToString(CultureInfo.InvariantCulture);
+                // each property of the scene is visible and editable, and has no metatype modes
+                case "getPropState2": return key != null && obj.Properties.ContainsKey(key) ? "3" : "0";
+                case "getPropValue2": goto case "getPropValue";
+                case "getPropMode": return "0";
+                case "isNAProp": return Bool(false);
                 case "hasProperty": return Bool(key != null && obj.Properties.ContainsKey(key));
                 case "hasProperties": return Bool(obj.Properties.Count > 0);
                 case "setDebugInfo":

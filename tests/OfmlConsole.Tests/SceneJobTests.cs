@@ -11,6 +11,8 @@ using X3g.Plugin.Articles;
 using Xunit;
 using Common = BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails;
 using Article = BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.ArticleDetails;
+using Properties = BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.PropertyDetails;
+using OfmlClass = BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.OfmlClassDetails;
 using Plugin = BRAMETRA.X3gPlugin.OfmlConsole.OfmlConsole;
 
 namespace OfmlConsole.Tests
@@ -93,6 +95,27 @@ namespace OfmlConsole.Tests
             var common = Assert.IsType<Common.brametra.afml.PrimitiveViewModel>(details.CurrentObjectDetails[0]);
             Assert.Equal(DetailType.Common, common.DetailType);
             Assert.Equal(new[] { true, false, false, false }, details.CurrentObjectDetails.Select(x => x.DetailsAvailable).ToArray());
+        }
+
+        // Job 3: a metatype article maps through "Is GoMetaType" to its property and its OFML class details.
+        [Fact]
+        public void MetaTypeArticleShowsItsPropertiesAndClassSetup()
+        {
+            var details = new ObjectDetailsViewViewModel(_Doc, _License, _Log);
+            var root = new OfmlObject("sjMeta", "::ofml::go::GoMetaType", null, "::ofml::xoi::xOiPlElement", "::ofml::oi::OiPlElement") { Article = true };
+            root.Members["Setup"] = "68";   // Gen2DSymbol | CollCheck
+            root.Members["XSetup"] = "8";   // Feedback3D
+            root.Properties["Color"] = "\"red\"";
+            Select(new OfmlArticleInstance(root));
+
+            var properties = Assert.IsType<Properties.ofml.go.GoMetaTypeViewModel>(details.CurrentObjectDetails[2]);
+            var color = Assert.Single(properties.GetProperties().Cast<System.ComponentModel.PropertyDescriptor>());
+            Assert.Equal("Color", color.DisplayName);
+            Assert.Equal("\"red\"", color.GetValue(properties).ToString());
+            var ofmlClass = Assert.IsType<OfmlClass.ofml.go.GoMetaTypeViewModel>(details.CurrentObjectDetails[3]);
+            Assert.Equal(DetailType.OfmlClass, ofmlClass.DetailType);
+            Assert.True(ofmlClass.GSetup.Gen2DSymbol && ofmlClass.GSetup.CollCheck && !ofmlClass.GSetup.HideOrderNo);
+            Assert.True(ofmlClass.GXSetup.Feedback3D && !ofmlClass.GXSetup.CollCheckRotate);
         }
 
         [Fact]
