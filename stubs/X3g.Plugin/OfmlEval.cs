@@ -75,6 +75,7 @@ namespace X3g.Plugin
         {
             string arg = args.Length > 0 ? args[0] : null;
             string key = arg == null ? null : Key(arg);
+            bool isProperty = key != null && obj.Properties.ContainsKey(key);
             switch (name)
             {
                 case "getName": return Quote(obj.Name);
@@ -97,22 +98,22 @@ namespace X3g.Plugin
                     return Null;
                 case "_getMatrix": return Matrix(obj.Position);
                 case "_getWorldMatrix": return Matrix(WorldPosition(obj));
-                case "getPropValue": return key != null && obj.Properties.TryGetValue(key, out var value) ? value : Null;
+                case "getPropValue":
+                case "getPropValue2": return key != null && obj.Properties.TryGetValue(key, out var value) ? value : Null;
                 case "setPropValue":
-                    if (args.Length < 2 || !obj.Properties.ContainsKey(key))
+                    if (args.Length < 2 || !isProperty)
                         return Bool(false);
                     obj.Properties[key] = args[1];
                     return Bool(true);
                 case "getPropKeys":
                 case "getPropertyKeys": return "@(" + string.Join(", ", obj.Properties.Keys.Select(x => "@" + x)) + ")";
-                case "getPropName": return key != null && obj.Properties.ContainsKey(key) ? Quote(key) : Null;
+                case "getPropName": return isProperty ? Quote(key) : Null;
                 case "getPropPos": return obj.Properties.Keys.ToList().IndexOf(key).ToString(CultureInfo.InvariantCulture);
                 // each property of the scene is visible and editable, and has no metatype modes
-                case "getPropState2": return key != null && obj.Properties.ContainsKey(key) ? "3" : "0";
-                case "getPropValue2": goto case "getPropValue";
+                case "getPropState2": return isProperty ? "3" : "0";
                 case "getPropMode": return "0";
                 case "isNAProp": return Bool(false);
-                case "hasProperty": return Bool(key != null && obj.Properties.ContainsKey(key));
+                case "hasProperty": return Bool(isProperty);
                 case "hasProperties": return Bool(obj.Properties.Count > 0);
                 case "setDebugInfo":
                     // the host's debug switch: a debug info vector turns debugging on, an empty one off; it writes the log file
