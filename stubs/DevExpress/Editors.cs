@@ -1,6 +1,9 @@
 // Stand-in for DevExpress.Xpf.Editors.SpinEdit over a plain WPF TextBox; DevExpress is not served by any registry.
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Markup;
+
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/editors", "DevExpress.Xpf.Editors")]
 
 namespace DevExpress.Xpf.Editors
 {

@@ -118,6 +118,34 @@ namespace OfmlConsole.Tests
             Assert.True(ofmlClass.GXSetup.Feedback3D && !ofmlClass.GXSetup.CollCheckRotate);
         }
 
+        // The details view lists each detail's browsable properties in Display order, an expandable value's beneath it.
+        [Fact]
+        public void DetailsViewListsTheDisplayedPropertiesOfEachDetail()
+        {
+            var details = new ObjectDetailsViewViewModel(_Doc, _License, _Log);
+            Select(Scene("sjRows"));
+
+            var rows = DetailsRowViewModel.GetRows(details.CurrentObjectDetails[0]);
+            Assert.Equal(new[] { "Name", "Type" }, rows.Take(2).Select(x => x.Name));
+            Assert.Equal("sjRows", rows[0].Value);
+            Assert.True(rows[0].IsReadOnly);
+            Assert.DoesNotContain(rows, x => x.Name == "VisibilityCanBeChanged" || x.Name == "KeepOpen");
+            var position = rows.Single(x => x.Name == "Position");
+            Assert.Equal(new[] { "X position", "Y position", "Z position" }, position.Children.Select(x => x.Name));
+            position.Children[0].Value = "7";
+            Assert.Equal(7f, OfmlEval.Objects["sjRows"].Position.x);
+            Assert.Equal("7", position.Children[0].Value);
+
+            // the property details describe themselves: each OFML property with its own rows beneath it
+            var root = new OfmlObject("sjRowsMeta", "::ofml::go::GoMetaType", null, "::ofml::xoi::xOiPlElement", "::ofml::oi::OiPlElement") { Article = true };
+            root.Properties["Color"] = "\"red\"";
+            Select(new OfmlArticleInstance(root));
+            var color = Assert.Single(DetailsRowViewModel.GetRows(details.CurrentObjectDetails[2]));
+            Assert.Equal("Color", color.Name);
+            Assert.Equal("\"red\"", color.Value);
+            Assert.Equal("@Color", color.Children[0].Value);
+        }
+
         [Fact]
         public void ArticleSelectedBuildsTheTreeOfTheArticle()
         {

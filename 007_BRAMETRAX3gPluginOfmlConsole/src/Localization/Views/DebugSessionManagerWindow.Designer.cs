@@ -2,7 +2,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class DebugSessionManagerWindow {
+    public class DebugSessionManagerWindow {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -16,7 +16,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         ///   Returns the cached ResourceManager instance used by this class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
+        public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views.DebugSessionManagerWindow", typeof(DebugSessionManagerWindow).Assembly);
@@ -31,7 +31,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         ///   resource lookups using this strongly typed resource class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
+        public static global::System.Globalization.CultureInfo Culture {
             get {
                 return resourceCulture;
             }
@@ -40,217 +40,217 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
             }
         }
         
-        internal static string AddKnownDebugSetting {
+        public static string AddKnownDebugSetting {
             get {
                 return ResourceManager.GetString("AddKnownDebugSetting", resourceCulture);
             }
         }
         
-        internal static string ClassesToDebug {
+        public static string ClassesToDebug {
             get {
                 return ResourceManager.GetString("ClassesToDebug", resourceCulture);
             }
         }
         
-        internal static string ClassMode {
+        public static string ClassMode {
             get {
                 return ResourceManager.GetString("ClassMode", resourceCulture);
             }
         }
         
-        internal static string CopySetting {
+        public static string CopySetting {
             get {
                 return ResourceManager.GetString("CopySetting", resourceCulture);
             }
         }
         
-        internal static string CreateNewSetting {
+        public static string CreateNewSetting {
             get {
                 return ResourceManager.GetString("CreateNewSetting", resourceCulture);
             }
         }
         
-        internal static string DebugAllClasses {
+        public static string DebugAllClasses {
             get {
                 return ResourceManager.GetString("DebugAllClasses", resourceCulture);
             }
         }
         
-        internal static string DebugDepth {
+        public static string DebugDepth {
             get {
                 return ResourceManager.GetString("DebugDepth", resourceCulture);
             }
         }
         
-        internal static string DebugModes {
+        public static string DebugModes {
             get {
                 return ResourceManager.GetString("DebugModes", resourceCulture);
             }
         }
         
-        internal static string DebugSessionInProgress {
+        public static string DebugSessionInProgress {
             get {
                 return ResourceManager.GetString("DebugSessionInProgress", resourceCulture);
             }
         }
         
-        internal static string DebugSpecifiedClassesOnly {
+        public static string DebugSpecifiedClassesOnly {
             get {
                 return ResourceManager.GetString("DebugSpecifiedClassesOnly", resourceCulture);
             }
         }
         
-        internal static string DeleteSetting {
+        public static string DeleteSetting {
             get {
                 return ResourceManager.GetString("DeleteSetting", resourceCulture);
             }
         }
         
-        internal static string DetailLevel {
+        public static string DetailLevel {
             get {
                 return ResourceManager.GetString("DetailLevel", resourceCulture);
             }
         }
         
-        internal static string DetailLevelInfo {
+        public static string DetailLevelInfo {
             get {
                 return ResourceManager.GetString("DetailLevelInfo", resourceCulture);
             }
         }
         
-        internal static string DetectedCollisions {
+        public static string DetectedCollisions {
             get {
                 return ResourceManager.GetString("DetectedCollisions", resourceCulture);
             }
         }
         
-        internal static string ExcludeSpecifiedClasses {
+        public static string ExcludeSpecifiedClasses {
             get {
                 return ResourceManager.GetString("ExcludeSpecifiedClasses", resourceCulture);
             }
         }
         
-        internal static string ExplicitWarnings {
+        public static string ExplicitWarnings {
             get {
                 return ResourceManager.GetString("ExplicitWarnings", resourceCulture);
             }
         }
         
-        internal static string ExportSettingsToFile {
+        public static string ExportSettingsToFile {
             get {
                 return ResourceManager.GetString("ExportSettingsToFile", resourceCulture);
             }
         }
         
-        internal static string FunctionTrace {
+        public static string FunctionTrace {
             get {
                 return ResourceManager.GetString("FunctionTrace", resourceCulture);
             }
         }
         
-        internal static string FunctionTraceUtility {
+        public static string FunctionTraceUtility {
             get {
                 return ResourceManager.GetString("FunctionTraceUtility", resourceCulture);
             }
         }
         
-        internal static string FurtherInformations {
+        public static string FurtherInformations {
             get {
                 return ResourceManager.GetString("FurtherInformations", resourceCulture);
             }
         }
         
-        internal static string ImportSettingsFromFile {
+        public static string ImportSettingsFromFile {
             get {
                 return ResourceManager.GetString("ImportSettingsFromFile", resourceCulture);
             }
         }
         
-        internal static string LabelAsQuickSetting {
+        public static string LabelAsQuickSetting {
             get {
                 return ResourceManager.GetString("LabelAsQuickSetting", resourceCulture);
             }
         }
         
-        internal static string NoDebugSessionInProgress {
+        public static string NoDebugSessionInProgress {
             get {
                 return ResourceManager.GetString("NoDebugSessionInProgress", resourceCulture);
             }
         }
         
-        internal static string oiTableErrors {
+        public static string oiTableErrors {
             get {
                 return ResourceManager.GetString("oiTableErrors", resourceCulture);
             }
         }
         
-        internal static string QuickSetting {
+        public static string QuickSetting {
             get {
                 return ResourceManager.GetString("QuickSetting", resourceCulture);
             }
         }
         
-        internal static string RenameSetting {
+        public static string RenameSetting {
             get {
                 return ResourceManager.GetString("RenameSetting", resourceCulture);
             }
         }
         
-        internal static string SemanticErrors {
+        public static string SemanticErrors {
             get {
                 return ResourceManager.GetString("SemanticErrors", resourceCulture);
             }
         }
         
-        internal static string StartDebugSession {
+        public static string StartDebugSession {
             get {
                 return ResourceManager.GetString("StartDebugSession", resourceCulture);
             }
         }
         
-        internal static string StartNewLogFile {
+        public static string StartNewLogFile {
             get {
                 return ResourceManager.GetString("StartNewLogFile", resourceCulture);
             }
         }
         
-        internal static string StartNewLogFileInsteadOfAppendingLogsToFile {
+        public static string StartNewLogFileInsteadOfAppendingLogsToFile {
             get {
                 return ResourceManager.GetString("StartNewLogFileInsteadOfAppendingLogsToFile", resourceCulture);
             }
         }
         
-        internal static string TimestampFromFunction {
+        public static string TimestampFromFunction {
             get {
                 return ResourceManager.GetString("TimestampFromFunction", resourceCulture);
             }
         }
         
-        internal static string TimeUsedByFunction {
+        public static string TimeUsedByFunction {
             get {
                 return ResourceManager.GetString("TimeUsedByFunction", resourceCulture);
             }
         }
         
-        internal static string Title {
+        public static string Title {
             get {
                 return ResourceManager.GetString("Title", resourceCulture);
             }
         }
         
-        internal static string TraceLeveInfo {
+        public static string TraceLeveInfo {
             get {
                 return ResourceManager.GetString("TraceLeveInfo", resourceCulture);
             }
         }
         
-        internal static string TraceLevel {
+        public static string TraceLevel {
             get {
                 return ResourceManager.GetString("TraceLevel", resourceCulture);
             }
         }
         
-        internal static string Warnings {
+        public static string Warnings {
             get {
                 return ResourceManager.GetString("Warnings", resourceCulture);
             }

@@ -9,7 +9,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class OfmlTreeView {
+    public class OfmlTreeView {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -23,7 +23,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         ///   Returns the cached ResourceManager instance used by this class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
+        public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views.OfmlTreeView", typeof(OfmlTreeView).Assembly);
@@ -38,7 +38,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         ///   resource lookups using this strongly typed resource class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
+        public static global::System.Globalization.CultureInfo Culture {
             get {
                 return resourceCulture;
             }
@@ -47,187 +47,187 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
             }
         }
         
-        internal static string CollapseAllNodes {
+        public static string CollapseAllNodes {
             get {
                 return ResourceManager.GetString("CollapseAllNodes", resourceCulture);
             }
         }
         
-        internal static string CollapseSelectedNode {
+        public static string CollapseSelectedNode {
             get {
                 return ResourceManager.GetString("CollapseSelectedNode", resourceCulture);
             }
         }
         
-        internal static string CopyTreeStructureToClipboard {
+        public static string CopyTreeStructureToClipboard {
             get {
                 return ResourceManager.GetString("CopyTreeStructureToClipboard", resourceCulture);
             }
         }
         
-        internal static string DeleteElement {
+        public static string DeleteElement {
             get {
                 return ResourceManager.GetString("DeleteElement", resourceCulture);
             }
         }
         
-        internal static string ElementIsArticle {
+        public static string ElementIsArticle {
             get {
                 return ResourceManager.GetString("ElementIsArticle", resourceCulture);
             }
         }
         
-        internal static string ElementIsInvalid {
+        public static string ElementIsInvalid {
             get {
                 return ResourceManager.GetString("ElementIsInvalid", resourceCulture);
             }
         }
         
-        internal static string EnterClassToFilter {
+        public static string EnterClassToFilter {
             get {
                 return ResourceManager.GetString("EnterClassToFilter", resourceCulture);
             }
         }
         
-        internal static string EnterClassToFilterNullText {
+        public static string EnterClassToFilterNullText {
             get {
                 return ResourceManager.GetString("EnterClassToFilterNullText", resourceCulture);
             }
         }
         
-        internal static string EnterNameOrClassToFilter {
+        public static string EnterNameOrClassToFilter {
             get {
                 return ResourceManager.GetString("EnterNameOrClassToFilter", resourceCulture);
             }
         }
         
-        internal static string EnterNameOrClassToFilterNullText {
+        public static string EnterNameOrClassToFilterNullText {
             get {
                 return ResourceManager.GetString("EnterNameOrClassToFilterNullText", resourceCulture);
             }
         }
         
-        internal static string EnterNameToFilter {
+        public static string EnterNameToFilter {
             get {
                 return ResourceManager.GetString("EnterNameToFilter", resourceCulture);
             }
         }
         
-        internal static string EnterNameToFilterNullText {
+        public static string EnterNameToFilterNullText {
             get {
                 return ResourceManager.GetString("EnterNameToFilterNullText", resourceCulture);
             }
         }
         
-        internal static string ExpandAllNodes {
+        public static string ExpandAllNodes {
             get {
                 return ResourceManager.GetString("ExpandAllNodes", resourceCulture);
             }
         }
         
-        internal static string ExpandSelectedNode {
+        public static string ExpandSelectedNode {
             get {
                 return ResourceManager.GetString("ExpandSelectedNode", resourceCulture);
             }
         }
         
-        internal static string FilterCaseSensitive {
+        public static string FilterCaseSensitive {
             get {
                 return ResourceManager.GetString("FilterCaseSensitive", resourceCulture);
             }
         }
         
-        internal static string FilterClassName {
+        public static string FilterClassName {
             get {
                 return ResourceManager.GetString("FilterClassName", resourceCulture);
             }
         }
         
-        internal static string FilterElementName {
+        public static string FilterElementName {
             get {
                 return ResourceManager.GetString("FilterElementName", resourceCulture);
             }
         }
         
-        internal static string FilterIsRegex {
+        public static string FilterIsRegex {
             get {
                 return ResourceManager.GetString("FilterIsRegex", resourceCulture);
             }
         }
         
-        internal static string NoFilterSelected {
+        public static string NoFilterSelected {
             get {
                 return ResourceManager.GetString("NoFilterSelected", resourceCulture);
             }
         }
         
-        internal static string NoFilterSelectedNullText {
+        public static string NoFilterSelectedNullText {
             get {
                 return ResourceManager.GetString("NoFilterSelectedNullText", resourceCulture);
             }
         }
         
-        internal static string SelectElementInDrawing {
+        public static string SelectElementInDrawing {
             get {
                 return ResourceManager.GetString("SelectElementInDrawing", resourceCulture);
             }
         }
         
-        internal static string ShowBoundingBoxOfElement {
+        public static string ShowBoundingBoxOfElement {
             get {
                 return ResourceManager.GetString("ShowBoundingBoxOfElement", resourceCulture);
             }
         }
         
-        internal static string ShowCoordinateSystemOriginOfElement {
+        public static string ShowCoordinateSystemOriginOfElement {
             get {
                 return ResourceManager.GetString("ShowCoordinateSystemOriginOfElement", resourceCulture);
             }
         }
         
-        internal static string ShowFullElementName {
+        public static string ShowFullElementName {
             get {
                 return ResourceManager.GetString("ShowFullElementName", resourceCulture);
             }
         }
         
-        internal static string ShowOnlyElements {
+        public static string ShowOnlyElements {
             get {
                 return ResourceManager.GetString("ShowOnlyElements", resourceCulture);
             }
         }
         
-        internal static string SynchronizeNodeSelection {
+        public static string SynchronizeNodeSelection {
             get {
                 return ResourceManager.GetString("SynchronizeNodeSelection", resourceCulture);
             }
         }
         
-        internal static string Title {
+        public static string Title {
             get {
                 return ResourceManager.GetString("Title", resourceCulture);
             }
         }
         
-        internal static string TreeFilterMatches {
+        public static string TreeFilterMatches {
             get {
                 return ResourceManager.GetString("TreeFilterMatches", resourceCulture);
             }
         }
         
-        internal static string TreeStructureNeedsUpdate {
+        public static string TreeStructureNeedsUpdate {
             get {
                 return ResourceManager.GetString("TreeStructureNeedsUpdate", resourceCulture);
             }
         }
         
-        internal static string UpdateTreeStructure {
+        public static string UpdateTreeStructure {
             get {
                 return ResourceManager.GetString("UpdateTreeStructure", resourceCulture);
             }
         }
         
-        internal static string UpdateTreeStructureAutomatically {
+        public static string UpdateTreeStructureAutomatically {
             get {
                 return ResourceManager.GetString("UpdateTreeStructureAutomatically", resourceCulture);
             }

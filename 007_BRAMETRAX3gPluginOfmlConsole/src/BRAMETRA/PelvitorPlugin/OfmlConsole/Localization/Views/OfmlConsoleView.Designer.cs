@@ -12,7 +12,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class OfmlConsoleView {
+    public class OfmlConsoleView {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -26,7 +26,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         ///   Returns the cached ResourceManager instance used by this class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
+        public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views.OfmlConsoleView", typeof(OfmlConsoleView).Assembly);
@@ -41,7 +41,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         ///   resource lookups using this strongly typed resource class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
+        public static global::System.Globalization.CultureInfo Culture {
             get {
                 return resourceCulture;
             }
@@ -53,7 +53,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Add New Method ....
         /// </summary>
-        internal static string AddNewMethod {
+        public static string AddNewMethod {
             get {
                 return ResourceManager.GetString("AddNewMethod", resourceCulture);
             }
@@ -62,7 +62,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Clear Commands History.
         /// </summary>
-        internal static string ClearCommandsHistory {
+        public static string ClearCommandsHistory {
             get {
                 return ResourceManager.GetString("ClearCommandsHistory", resourceCulture);
             }
@@ -71,7 +71,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Clear Log .
         /// </summary>
-        internal static string ClearLog {
+        public static string ClearLog {
             get {
                 return ResourceManager.GetString("ClearLog", resourceCulture);
             }
@@ -80,7 +80,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Command History Size :.
         /// </summary>
-        internal static string CommandHistorySize {
+        public static string CommandHistorySize {
             get {
                 return ResourceManager.GetString("CommandHistorySize", resourceCulture);
             }
@@ -89,7 +89,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Delete From History.
         /// </summary>
-        internal static string DeleteCommandFromHistory {
+        public static string DeleteCommandFromHistory {
             get {
                 return ResourceManager.GetString("DeleteCommandFromHistory", resourceCulture);
             }
@@ -98,7 +98,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Delete Method.
         /// </summary>
-        internal static string DeleteMethod {
+        public static string DeleteMethod {
             get {
                 return ResourceManager.GetString("DeleteMethod", resourceCulture);
             }
@@ -107,7 +107,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Edit Method ....
         /// </summary>
-        internal static string EditMethod {
+        public static string EditMethod {
             get {
                 return ResourceManager.GetString("EditMethod", resourceCulture);
             }
@@ -116,7 +116,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Enable Scope Logging.
         /// </summary>
-        internal static string EnableScopeLogging {
+        public static string EnableScopeLogging {
             get {
                 return ResourceManager.GetString("EnableScopeLogging", resourceCulture);
             }
@@ -125,7 +125,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Enter Method or Keywords to Filter ....
         /// </summary>
-        internal static string EnterMethodOrKeywordsToFilter {
+        public static string EnterMethodOrKeywordsToFilter {
             get {
                 return ResourceManager.GetString("EnterMethodOrKeywordsToFilter", resourceCulture);
             }
@@ -134,7 +134,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Export.
         /// </summary>
-        internal static string ExportMethodsToFile {
+        public static string ExportMethodsToFile {
             get {
                 return ResourceManager.GetString("ExportMethodsToFile", resourceCulture);
             }
@@ -143,7 +143,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Import.
         /// </summary>
-        internal static string ImportMethodsFromFile {
+        public static string ImportMethodsFromFile {
             get {
                 return ResourceManager.GetString("ImportMethodsFromFile", resourceCulture);
             }
@@ -152,7 +152,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Log Size :.
         /// </summary>
-        internal static string LogSize {
+        public static string LogSize {
             get {
                 return ResourceManager.GetString("LogSize", resourceCulture);
             }
@@ -161,7 +161,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Open Scope Manager ....
         /// </summary>
-        internal static string OpenScopeManager {
+        public static string OpenScopeManager {
             get {
                 return ResourceManager.GetString("OpenScopeManager", resourceCulture);
             }
@@ -170,7 +170,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Print Help.
         /// </summary>
-        internal static string PrintHelp {
+        public static string PrintHelp {
             get {
                 return ResourceManager.GetString("PrintHelp", resourceCulture);
             }
@@ -179,7 +179,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Scope Logging.
         /// </summary>
-        internal static string ScopeLogging {
+        public static string ScopeLogging {
             get {
                 return ResourceManager.GetString("ScopeLogging", resourceCulture);
             }
@@ -188,7 +188,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Method or Keywords ....
         /// </summary>
-        internal static string SearchAndFilterNullText {
+        public static string SearchAndFilterNullText {
             get {
                 return ResourceManager.GetString("SearchAndFilterNullText", resourceCulture);
             }
@@ -197,7 +197,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Show Groups.
         /// </summary>
-        internal static string ShowGroups {
+        public static string ShowGroups {
             get {
                 return ResourceManager.GetString("ShowGroups", resourceCulture);
             }
@@ -206,7 +206,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Show Parameter Type.
         /// </summary>
-        internal static string ShowMethodParameterType {
+        public static string ShowMethodParameterType {
             get {
                 return ResourceManager.GetString("ShowMethodParameterType", resourceCulture);
             }
@@ -215,7 +215,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Show Return Type.
         /// </summary>
-        internal static string ShowMethodReturnType {
+        public static string ShowMethodReturnType {
             get {
                 return ResourceManager.GetString("ShowMethodReturnType", resourceCulture);
             }
@@ -224,7 +224,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Show Only Available Methods.
         /// </summary>
-        internal static string ShowMethodsOnlyAvailableForOFMLElement {
+        public static string ShowMethodsOnlyAvailableForOFMLElement {
             get {
                 return ResourceManager.GetString("ShowMethodsOnlyAvailableForOFMLElement", resourceCulture);
             }
@@ -233,7 +233,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Ofml Console.
         /// </summary>
-        internal static string Title {
+        public static string Title {
             get {
                 return ResourceManager.GetString("Title", resourceCulture);
             }
@@ -242,7 +242,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Use 1001 instead of NULL while Scope is ACTIVE.
         /// </summary>
-        internal static string UsePlannerInsteadOfNULL {
+        public static string UsePlannerInsteadOfNULL {
             get {
                 return ResourceManager.GetString("UsePlannerInsteadOfNULL", resourceCulture);
             }

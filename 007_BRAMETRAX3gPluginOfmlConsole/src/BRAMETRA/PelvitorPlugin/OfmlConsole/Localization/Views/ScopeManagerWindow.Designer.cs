@@ -9,7 +9,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class ScopeManagerWindow {
+    public class ScopeManagerWindow {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -23,7 +23,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         ///   Returns the cached ResourceManager instance used by this class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
+        public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views.ScopeManagerWindow", typeof(ScopeManagerWindow).Assembly);
@@ -38,7 +38,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         ///   resource lookups using this strongly typed resource class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
+        public static global::System.Globalization.CultureInfo Culture {
             get {
                 return resourceCulture;
             }
@@ -50,7 +50,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Add Default Scope Compilations.
         /// </summary>
-        internal static string AddDefaultScopeCompilations {
+        public static string AddDefaultScopeCompilations {
             get {
                 return ResourceManager.GetString("AddDefaultScopeCompilations", resourceCulture);
             }
@@ -59,7 +59,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Add Known Scope.
         /// </summary>
-        internal static string AddKnownScope {
+        public static string AddKnownScope {
             get {
                 return ResourceManager.GetString("AddKnownScope", resourceCulture);
             }
@@ -68,7 +68,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Add New Scope.
         /// </summary>
-        internal static string AddNewScope {
+        public static string AddNewScope {
             get {
                 return ResourceManager.GetString("AddNewScope", resourceCulture);
             }
@@ -77,7 +77,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Copy Scope Compilation.
         /// </summary>
-        internal static string CopyScopeCompilation {
+        public static string CopyScopeCompilation {
             get {
                 return ResourceManager.GetString("CopyScopeCompilation", resourceCulture);
             }
@@ -86,7 +86,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Create New Scope Compilation.
         /// </summary>
-        internal static string CreateNewScopeCompilation {
+        public static string CreateNewScopeCompilation {
             get {
                 return ResourceManager.GetString("CreateNewScopeCompilation", resourceCulture);
             }
@@ -95,7 +95,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Delete Scope.
         /// </summary>
-        internal static string DeleteScope {
+        public static string DeleteScope {
             get {
                 return ResourceManager.GetString("DeleteScope", resourceCulture);
             }
@@ -104,7 +104,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Delete Scope Compilation.
         /// </summary>
-        internal static string DeleteScopeCompilation {
+        public static string DeleteScopeCompilation {
             get {
                 return ResourceManager.GetString("DeleteScopeCompilation", resourceCulture);
             }
@@ -113,7 +113,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Export.
         /// </summary>
-        internal static string ExportScopesToFile {
+        public static string ExportScopesToFile {
             get {
                 return ResourceManager.GetString("ExportScopesToFile", resourceCulture);
             }
@@ -122,7 +122,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Import.
         /// </summary>
-        internal static string ImportScopesFromFile {
+        public static string ImportScopesFromFile {
             get {
                 return ResourceManager.GetString("ImportScopesFromFile", resourceCulture);
             }
@@ -131,7 +131,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Log.
         /// </summary>
-        internal static string LogHeader {
+        public static string LogHeader {
             get {
                 return ResourceManager.GetString("LogHeader", resourceCulture);
             }
@@ -140,7 +140,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Rename Scope.
         /// </summary>
-        internal static string RenameScope {
+        public static string RenameScope {
             get {
                 return ResourceManager.GetString("RenameScope", resourceCulture);
             }
@@ -149,7 +149,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Rename Scope Compilation.
         /// </summary>
-        internal static string RenameScopeCompilation {
+        public static string RenameScopeCompilation {
             get {
                 return ResourceManager.GetString("RenameScopeCompilation", resourceCulture);
             }
@@ -158,7 +158,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Scope .
         /// </summary>
-        internal static string ScopeHeader {
+        public static string ScopeHeader {
             get {
                 return ResourceManager.GetString("ScopeHeader", resourceCulture);
             }
@@ -167,7 +167,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Suppress.
         /// </summary>
-        internal static string SuppressHeader {
+        public static string SuppressHeader {
             get {
                 return ResourceManager.GetString("SuppressHeader", resourceCulture);
             }
@@ -176,7 +176,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views {
         /// <summary>
         ///   Looks up a localized string similar to Scope Manager.
         /// </summary>
-        internal static string Title {
+        public static string Title {
             get {
                 return ResourceManager.GetString("Title", resourceCulture);
             }
