@@ -170,6 +170,11 @@ namespace OfmlConsole.Tests
         [Fact]
         public void TreeShowsAllChildrenOnRequestAndFiltersByNameAndClass()
         {
+            // the filter starts with the options the user saved
+            BRAMETRA.X3gPlugin.OfmlConsole.Properties.UserSettings.Default.OfmlTree_FilterClassName = false;
+            Assert.False(new OfmlTreeViewViewModel(_Doc, _License, _Log).NodeFilter.FilterClassName);
+            BRAMETRA.X3gPlugin.OfmlConsole.Properties.UserSettings.Default.OfmlTree_FilterClassName = true;
+
             var tree = new OfmlTreeViewViewModel(_Doc, _License, _Log);
             Select(Scene("sjFilter"));
             var root = tree.CurrentOfmlItemInstances[0];

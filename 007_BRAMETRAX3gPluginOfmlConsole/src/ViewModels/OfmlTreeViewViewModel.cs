@@ -121,7 +121,13 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             licenseManager.LicenseFeatureReceived += LicenseManager_LicenseFeatureReceived;
             licenseManager.LicenseFeatureRevoked += LicenseManager_LicenseFeatureRevoked;
 
-            NodeFilter = new OfmlElementNodeFilter();
+            NodeFilter = new OfmlElementNodeFilter
+                         {
+                             FilterElementName = Properties.UserSettings.Default.OfmlTree_FilterElementName,
+                             FilterClassName = Properties.UserSettings.Default.OfmlTree_FilterClassName,
+                             FilterIsCaseSensitive = Properties.UserSettings.Default.OfmlTree_FilterIsCaseSensitive,
+                             FilterIsRegex = Properties.UserSettings.Default.OfmlTree_FilterIsRegex
+                         };
 
             CurrentOfmlItemInstances = new ObservableCollection<OfmlItemInstanceNodeViewModel>();
             CurrentOfmlItemInstances.Add(new OfmlItemInstanceNodeViewModel(new NullOfmlItemInstance(), NodeFilter));
