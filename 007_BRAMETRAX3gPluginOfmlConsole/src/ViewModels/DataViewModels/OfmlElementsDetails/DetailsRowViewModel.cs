@@ -20,9 +20,15 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
             Descriptor = descriptor;
             Display = descriptor.Attributes.OfType<DisplayAttribute>().FirstOrDefault();
 
-            // A detail refreshes its values by itself; the row reads them again on each change.
+            // A detail refreshes its values by itself: the row reads its value again on each change (a value may
+            // follow another property), its rows beneath only when the value itself is replaced.
             if (component is INotifyPropertyChanged notifying)
-                notifying.PropertyChanged += (sender, e) => OnPropertyChanged(nameof(Value), nameof(Children));
+                notifying.PropertyChanged += (sender, e) =>
+                {
+                    OnPropertyChanged(nameof(Value));
+                    if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == descriptor.Name)
+                        OnPropertyChanged(nameof(Children));
+                };
         }
 
         public string Name => Display?.GetName() ?? Descriptor.DisplayName;
