@@ -109,6 +109,25 @@ namespace OfmlConsole.Tests
         }
 
         [Fact]
+        public void LogKeepsTheLastLogSizeLines()
+        {
+            var console = CreateConsole();
+            var size = console.LogOutputSize;
+            try
+            {
+                console.LogOutputSize = 2;
+                console.ExecuteOfmlCommand.Execute("getName()");
+                console.ExecuteOfmlCommand.Execute("");
+                console.ExecuteOfmlCommand.Execute("");
+                Assert.Equal(Messages.CannotExecuteEmptyCommand + Environment.NewLine + Messages.CannotExecuteEmptyCommand + Environment.NewLine, console.LogOutput);
+            }
+            finally
+            {
+                console.LogOutputSize = size;
+            }
+        }
+
+        [Fact]
         public void MethodIsAddedEditedCalledOnTheCurrentObjectAndRemoved()
         {
             var methods = _Doc.MethodManager;
@@ -142,6 +161,24 @@ namespace OfmlConsole.Tests
             Assert.Equal("NewMethod", new OfmlConsoleEditMethodWindowViewModel().Name);
             Assert.False(_Doc.MethodManager.AddSetting(edit.Method));              // name already taken
             Assert.Throws<ArgumentNullException>(() => new OfmlConsoleEditMethodWindowViewModel { Name = " " }.Method.ToExpression());
+        }
+
+        // The add and edit commands as far as Mono goes: the dialog itself and the name check when it returns
+        // (NameInputValidationRule, MessageBox) need WPF; the rows its grid adds and deletes reach the method handed back.
+        [Fact]
+        public void ParameterRowsOfTheEditDialogReachTheAddedAndEditedMethod()
+        {
+            var add = new OfmlConsoleEditMethodWindowViewModel { Name = "cjPaint" };
+            add.Parameters.Add(new MethodParameter { Name = "colour" });
+            add.Parameters.Add(new MethodParameter { Name = "coats", Type = DataType.Int });
+            Assert.True(_Doc.MethodManager.AddSetting(add.Method));
+            var method = _Doc.MethodManager.GetSetting("cjPaint");
+            Assert.Equal("cjPaint(colour, i_coats)", method.ToExpression().Expression);
+
+            var edit = new OfmlConsoleEditMethodWindowViewModel(method);
+            edit.Parameters.RemoveAt(0);
+            method.CopyFrom(edit.Method);
+            Assert.Equal("cjPaint(i_coats)", method.ToExpression().Expression);
         }
 
         [Fact]

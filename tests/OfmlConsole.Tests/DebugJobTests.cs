@@ -64,7 +64,7 @@ namespace OfmlConsole.Tests
             var manager = new DebugSettingsManager(DebugSettingsManager.GetDefaultDebugSettings());
             var odb = manager.GetSetting("ODB");
             Assert.Equal(BRAMETRA.Ofml.Packages.ofml.xoi.DebugClassMode.IncludeSpecifiedClasses, odb.ClassMode);
-            Assert.Equal(BRAMETRA.Ofml.Packages.ofml.xoi.DebugClassMode.IncludeNoClasses, manager.GetSetting("Standard").ClassMode);
+            Assert.Equal(BRAMETRA.Ofml.Packages.ofml.xoi.DebugClassMode.DebugAllClasses, manager.GetSetting("Standard").ClassMode);
             Assert.False(manager.AddSetting(odb.DeepCopy()));
             Assert.Equal("ODB1", manager.GetAvailableSettingName("ODB"));
 
@@ -82,16 +82,20 @@ namespace OfmlConsole.Tests
         }
 
         [Fact]
-        public void WithoutTheHostAnswerTheSessionFailsAndTheLogPathsStayInTheRoot()
+        public void WithoutTheHostAnswerTheSessionFailsAndLogsTheCallsItSent()
         {
             var plugin = new BRAMETRA.X3gPlugin.OfmlConsole.OfmlConsole();
             var log = new PluginLog(plugin.X3gApp, plugin.Log);
             log.GetLogger<BRAMETRA.X3gPlugin.OfmlConsole.Logging.DefaultLogger.LogFileLogger>().LogMask = LogLevel.AllSystem;
             OfmlEval.Objects.Remove("t");
             OfmlEval.Objects.Remove("c");
-            DebugSession.StartDebugSession(DebugSetting.GetDebugSetting(DefaultDebugSetting.Standard), log);
+            // a setting with classes, set in the editor to debug all classes: its classes are not sent
+            var setting = DebugSetting.GetDebugSetting(DefaultDebugSetting.PropChange);
+            new DebugSettingViewModel(setting) { ClassMode = BRAMETRA.Ofml.Packages.ofml.xoi.DebugClassMode.DebugAllClasses };
+            DebugSession.StartDebugSession(setting, log);
             Assert.False(DebugSession.IsDebugSessionRunning());
             Assert.Contains(plugin.Log.Messages, x => x.Message.Contains(Messages.FailedToStartTheDebugSession));
+            Assert.Contains(plugin.Log.Messages, x => x.Message == "setDebugClasses: setDebugClasses(@(), 1)");
 
             Assert.Equal(PlannerAppDetails.GetDetails().Root, DebugSettingsManager.LogFileFolder);
             Assert.Equal(OfmlEval.DebugLogFile, DebugSettingsManager.LogFile);

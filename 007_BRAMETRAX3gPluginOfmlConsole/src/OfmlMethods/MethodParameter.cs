@@ -10,6 +10,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.OfmlMethods
 {
     public class MethodParameter : ICopyFrom<MethodParameter>, IDeepCopyable<MethodParameter>
     {
+        public MethodParameter() : this(string.Empty) { }
         public MethodParameter(string name) : this(name, DataType.Any) { }
 
         public string Name { get; set; } = string.Empty;

@@ -18,6 +18,12 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
         public OfmlConsoleEditMethodWindowViewModel(MethodSignature? methodSignature)
         {
             Method = methodSignature?.DeepCopy() ?? new MethodSignature("NewMethod");
+            Parameters = new ObservableCollection<MethodParameter>(Method.Parameters.Values);
+            Parameters.CollectionChanged += (sender, e) =>
+            {
+                Method.Parameters.Clear();
+                for (int i = 0; i < Parameters.Count; i++) Method.Parameters[i] = Parameters[i];
+            };
         }
 
         [Browsable(false)]
@@ -38,7 +44,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
         }
 
         [Display(ResourceType = typeof(OfmlConsoleEditMethodWindow), Name = nameof(OfmlConsoleEditMethodWindow.Parameters_Name), Description = nameof(OfmlConsoleEditMethodWindow.Parameters_Description), GroupName = nameof(OfmlConsoleEditMethodWindow.Group_Method))]
-        public List<MethodParameter> Parameters => Method.Parameters.Values.ToList();
+        public ObservableCollection<MethodParameter> Parameters { get; }
 
         [Display(ResourceType = typeof(OfmlConsoleEditMethodWindow), Name = nameof(OfmlConsoleEditMethodWindow.Description_Name), Description = nameof(OfmlConsoleEditMethodWindow.Description_Description), GroupName = nameof(OfmlConsoleEditMethodWindow.Group_Method))]
         public string Description

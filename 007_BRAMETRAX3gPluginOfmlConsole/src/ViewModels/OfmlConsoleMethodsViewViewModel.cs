@@ -5,6 +5,7 @@ using BRAMETRA.X3gPlugin.OfmlConsole.Localization;
 using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
 using BRAMETRA.X3gPlugin.OfmlConsole.OfmlMethods;
 using BRAMETRA.X3gPlugin.OfmlConsole.Properties;
+using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataValidation;
 using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels;
 using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.EventArguments;
 using BRAMETRA.X3gPlugin.OfmlConsole.Views;
@@ -448,7 +449,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             dlg.SetPlannerWindowHndl(Modules.X3gAppPublisher.GetMainWindow().Handle);
             if (dlg.ShowDialog() == true)
             {
-                return methodVM.Method;
+                var nameCheck = new NameInputValidationRule(Document.MethodManager.Settings.Select(x => x.Name).Where(x => x != method?.Name)).ValidateInput(methodVM.Name);
+                if (nameCheck.IsValid) return methodVM.Method;
+                MessageBox.Show((string)nameCheck.ErrorContent, dialogTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
             return null;
         }

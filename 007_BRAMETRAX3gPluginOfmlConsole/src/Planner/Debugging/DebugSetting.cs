@@ -67,10 +67,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging
             // values stay at 1, 1, 0 and 0.
             GetDebugSettings(debugSetting, out traceLevel, out detailLevel, out modes, out debugClassMode);
 
-            // If no classes to traced, set debug class mode to none
+            // If no classes to trace, debug all classes
             if (classes.IsNullOrEmpty())
             {
-                debugClassMode = DebugClassMode.IncludeNoClasses;
+                debugClassMode = DebugClassMode.DebugAllClasses;
             }
             DebugSetting newDebugSetting = new DebugSetting(name) { TraceLevel = traceLevel, DetailLevel = detailLevel, Modes = modes, ClassMode = debugClassMode };
             // Classes has no setter, so the list is filled after construction instead of in the

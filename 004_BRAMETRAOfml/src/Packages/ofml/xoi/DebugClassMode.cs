@@ -18,12 +18,6 @@ namespace BRAMETRA.Ofml.Packages.ofml.xoi
         /// The following classes are not output for debugging.
         /// </summary>
         [OfmlValue("1")]
-        ExcludeSpecifiedClasses = 2,
-
-        /// <summary>
-        /// No classes are output for debugging: the list of classes is sent empty.
-        /// </summary>
-        [OfmlValue("0")]
-        IncludeNoClasses = 3
+        ExcludeSpecifiedClasses = 2
     }
 }

@@ -21,7 +21,7 @@ namespace BRAMETRA.Ofml.Packages.ofml.xoi
         private string BuildOfmlListForClasses()
         {
             OfmlList<string> list = new OfmlList<string>();
-            if (ClassMode != DebugClassMode.IncludeNoClasses)
+            if (ClassMode != DebugClassMode.DebugAllClasses)
             {
                 list.AddRange((from x in Classes where !string.IsNullOrWhiteSpace(x) select x.Trim() into x select "\"" + x + "\"").ToList());
             }

@@ -141,6 +141,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
         private void AppendLineToLog(String msg, Boolean notifyPropertyChanged = false)
         {
             _LogOutputBuilder.AppendLine(msg);
+            var lines = _LogOutputBuilder.ToString().Split('\n');
+            if (lines.Length - 1 > LogOutputSize)
+                _LogOutputBuilder.Clear().Append(String.Join("\n", lines.Skip(lines.Length - 1 - LogOutputSize)));
             if (notifyPropertyChanged)
                 OnPropertyChanged(nameof(LogOutput));
         }
