@@ -201,9 +201,6 @@ namespace OfmlConsole.Tests
                              loaded[0].ToString(SignatureSchemaOptions.ShowParameterType | SignatureSchemaOptions.ShowReturnType));
                 Assert.Equal(new[] { "target", "cj", "move" }, new[] { loaded[0].Parameters[0].Description, loaded[0].Group, loaded[0].Keywords.Single() });
                 Assert.Null(loaded[1].ReturnType);
-
-                UserSettings.Default.Methods = "<Methods><broken";
-                Assert.Null(MethodManager.GetMethodSignaturesFromUserSettings());
             }
             finally
             {

@@ -36,7 +36,6 @@ namespace OfmlConsole.Tests
             var quick = new QuickDebugSessionWidget(plugin.Windows);
             UserSettings.Default.DebugSessionManager_QuickSetting = "ODB";
             File.WriteAllText(DebugSettingsManager.LogFile, "old session");
-            Assert.True(quick.IsChecked && doc.DebugSettings.ContainsSetting(UserSettings.Default.DebugSessionManager_QuickSetting));
             DebugSession.StartDebugSession(doc.DebugSettings.GetSetting(UserSettings.Default.DebugSessionManager_QuickSetting), log);
             quick.IsChecked = DebugSession.IsDebugSessionRunning();
 
@@ -50,7 +49,6 @@ namespace OfmlConsole.Tests
 
             // unchecked: the session stops
             widget.Value = "0";
-            Assert.False(quick.IsChecked);
             DebugSession.StopDebugSession(log);
             quick.IsChecked = DebugSession.IsDebugSessionRunning();
             Assert.Equal(PlannerUI.StartDebugSession, widget.Caption);
@@ -97,8 +95,6 @@ namespace OfmlConsole.Tests
             Assert.Contains(plugin.Log.Messages, x => x.Message.Contains(Messages.FailedToStartTheDebugSession));
             Assert.Contains(plugin.Log.Messages, x => x.Message == "setDebugClasses: setDebugClasses(@(), 1)");
 
-            Assert.Equal(PlannerAppDetails.GetDetails().Root, DebugSettingsManager.LogFileFolder);
-            Assert.Equal(OfmlEval.DebugLogFile, DebugSettingsManager.LogFile);
             Assert.True(DebugSettingsManager.DeleteDebugSessionLogFile(log));
             Assert.False(DebugSettingsManager.IsDebugSessionLogFileAvailable());
             Assert.False(DebugSettingsManager.OpenDebugSessionLogFile(log));

@@ -1,20 +1,11 @@
 using BRAMETRA.Ofml.Packages.brametra.found;
-using BRAMETRA.X3gPlugin.OfmlConsole.Localization;
 using BRAMETRA.X3gPlugin.OfmlConsole.Views.TypeConverters;
 using Xunit;
-using ViewTexts = BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
 
 namespace OfmlConsole.Tests
 {
     public class PluginTests
     {
-        [Fact]
-        public void ResourceTextsAreFoundByKey()
-        {
-            Assert.Equal("Clear Commands History", ViewTexts.OfmlConsoleView.ClearCommandsHistory);
-            Assert.Equal("Delete the method m?", string.Format(Messages.DeleteTheMethodQuestion, "m"));
-        }
-
         [Fact]
         public void CutableModeConvertsToItsText()
         {

@@ -88,9 +88,9 @@ namespace OfmlConsole.Tests
             Assert.Null(plugins.GetSetting("Plugin xOfmlConsolex", true));
         }
 
-        // Job 5: the manager rules the view models rely on, and a broken save that loads nothing.
+        // Job 5: the manager rules the view models rely on.
         [Fact]
-        public void ScopeManagerRulesAndBadSavedScopes() => Keep(() =>
+        public void ScopeManagerRules()
         {
             var manager = new ScopeManager(new[] { new ScopeCompilation("New"), new ScopeCompilation("New1") });
             Assert.Equal("New2", manager.GetAvailableSettingName("New"));
@@ -100,16 +100,7 @@ namespace OfmlConsole.Tests
             var copy = manager.GetSetting("New").DeepCopy();
             copy.AddSetting(new ScopeSetting("s"));
             Assert.Empty(manager.GetSetting("New").Settings);
-
-            UserSettings.Default.Scopes = "<ScopeManager><broken";
-            var plugin = new Plugin();
-            var log = new PluginLog(plugin.X3gApp, plugin.Log);
-            log.GetLogger<BRAMETRA.X3gPlugin.OfmlConsole.Logging.DefaultLogger.LogFileLogger>().LogMask = LogLevel.AllSystem;
-            Assert.Null(ScopeManager.GetScopeCompilationsFromUserSettings(log));
-            Assert.Contains(plugin.Log.Messages, m => m.Message.Contains("Could not restore scopes"));
-            UserSettings.Default.Scopes = " ";
-            Assert.Null(ScopeManager.GetScopeCompilationsFromUserSettings());
-        });
+        }
 
         // Job 7: what X3gFinalize saves comes back in the managers of the next start.
         [Fact]

@@ -22,9 +22,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         [Browsable(false)] public override bool IsPolymorphismProperty => false;
 
         /// <summary>
-        /// A new list is built on every read. HasFlag is true only when every bit of
-        /// CreatingAllowedMask is set in MTPropertyModes. Otherwise the list is empty and
-        /// GetPropChildren is never called.
+        /// A new list is built on every read. Unless MTPropertyModes has the
+        /// ChildCreatingProperty flag, the list is empty and GetPropChildren is never called.
         /// </summary>
         [Display(ResourceType = typeof(ObjectDetailsView), Name = nameof(ObjectDetailsView.CreatedChildren_Name),
             Description = nameof(ObjectDetailsView.CreatedChildren_Description), Order = 5)]
