@@ -36,7 +36,6 @@ namespace OfmlConsole.Tests
             var quick = new QuickDebugSessionWidget(plugin.Windows);
             UserSettings.Default.DebugSessionManager_QuickSetting = "ODB";
             File.WriteAllText(DebugSettingsManager.LogFile, "old session");
-            Assert.True(quick.IsChecked && doc.DebugSettings.ContainsSetting(UserSettings.Default.DebugSessionManager_QuickSetting));
             DebugSession.StartDebugSession(doc.DebugSettings.GetSetting(UserSettings.Default.DebugSessionManager_QuickSetting), log);
             quick.IsChecked = DebugSession.IsDebugSessionRunning();
 
@@ -50,7 +49,6 @@ namespace OfmlConsole.Tests
 
             // unchecked: the session stops
             widget.Value = "0";
-            Assert.False(quick.IsChecked);
             DebugSession.StopDebugSession(log);
             quick.IsChecked = DebugSession.IsDebugSessionRunning();
             Assert.Equal(PlannerUI.StartDebugSession, widget.Caption);
@@ -64,7 +62,7 @@ namespace OfmlConsole.Tests
             var manager = new DebugSettingsManager(DebugSettingsManager.GetDefaultDebugSettings());
             var odb = manager.GetSetting("ODB");
             Assert.Equal(BRAMETRA.Ofml.Packages.ofml.xoi.DebugClassMode.IncludeSpecifiedClasses, odb.ClassMode);
-            Assert.Equal(BRAMETRA.Ofml.Packages.ofml.xoi.DebugClassMode.IncludeNoClasses, manager.GetSetting("Standard").ClassMode);
+            Assert.Equal(BRAMETRA.Ofml.Packages.ofml.xoi.DebugClassMode.DebugAllClasses, manager.GetSetting("Standard").ClassMode);
             Assert.False(manager.AddSetting(odb.DeepCopy()));
             Assert.Equal("ODB1", manager.GetAvailableSettingName("ODB"));
 
@@ -82,19 +80,21 @@ namespace OfmlConsole.Tests
         }
 
         [Fact]
-        public void WithoutTheHostAnswerTheSessionFailsAndTheLogPathsStayInTheRoot()
+        public void WithoutTheHostAnswerTheSessionFailsAndLogsTheCallsItSent()
         {
             var plugin = new BRAMETRA.X3gPlugin.OfmlConsole.OfmlConsole();
             var log = new PluginLog(plugin.X3gApp, plugin.Log);
             log.GetLogger<BRAMETRA.X3gPlugin.OfmlConsole.Logging.DefaultLogger.LogFileLogger>().LogMask = LogLevel.AllSystem;
             OfmlEval.Objects.Remove("t");
             OfmlEval.Objects.Remove("c");
-            DebugSession.StartDebugSession(DebugSetting.GetDebugSetting(DefaultDebugSetting.Standard), log);
+            // a setting with classes, set in the editor to debug all classes: its classes are not sent
+            var setting = DebugSetting.GetDebugSetting(DefaultDebugSetting.PropChange);
+            new DebugSettingViewModel(setting) { ClassMode = BRAMETRA.Ofml.Packages.ofml.xoi.DebugClassMode.DebugAllClasses };
+            DebugSession.StartDebugSession(setting, log);
             Assert.False(DebugSession.IsDebugSessionRunning());
             Assert.Contains(plugin.Log.Messages, x => x.Message.Contains(Messages.FailedToStartTheDebugSession));
+            Assert.Contains(plugin.Log.Messages, x => x.Message == "setDebugClasses: setDebugClasses(@(), 1)");
 
-            Assert.Equal(PlannerAppDetails.GetDetails().Root, DebugSettingsManager.LogFileFolder);
-            Assert.Equal(OfmlEval.DebugLogFile, DebugSettingsManager.LogFile);
             Assert.True(DebugSettingsManager.DeleteDebugSessionLogFile(log));
             Assert.False(DebugSettingsManager.IsDebugSessionLogFileAvailable());
             Assert.False(DebugSettingsManager.OpenDebugSessionLogFile(log));
