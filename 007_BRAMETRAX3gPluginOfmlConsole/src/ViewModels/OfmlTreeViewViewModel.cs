@@ -121,13 +121,11 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             licenseManager.LicenseFeatureReceived += LicenseManager_LicenseFeatureReceived;
             licenseManager.LicenseFeatureRevoked += LicenseManager_LicenseFeatureRevoked;
 
-            NodeFilter = new OfmlElementNodeFilter
-                         {
-                             FilterElementName = Properties.UserSettings.Default.OfmlTree_FilterElementName,
-                             FilterClassName = Properties.UserSettings.Default.OfmlTree_FilterClassName,
-                             FilterIsCaseSensitive = Properties.UserSettings.Default.OfmlTree_FilterIsCaseSensitive,
-                             FilterIsRegex = Properties.UserSettings.Default.OfmlTree_FilterIsRegex
-                         };
+            NodeFilter = new OfmlElementNodeFilter();
+            UpdateNodeFilterElementName_Execute();
+            UpdateNodeFilterClassName_Execute();
+            UpdateNodeFilterCaseSensitive_Execute();
+            UpdateNodeFilterIsRegex_Execute();
 
             CurrentOfmlItemInstances = new ObservableCollection<OfmlItemInstanceNodeViewModel>();
             CurrentOfmlItemInstances.Add(new OfmlItemInstanceNodeViewModel(new NullOfmlItemInstance(), NodeFilter));
