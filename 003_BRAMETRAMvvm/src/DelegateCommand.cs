@@ -1,6 +1,7 @@
 /*
  * Adapts a typed action and an optional predicate to WPF's ICommand, and both members cast the
- * untyped command parameter to T before calling them. The owner must call RaiseCanExecuteChanged
+ * untyped command parameter to T before calling them; a null parameter cannot execute a command
+ * whose T is a non-nullable value type. The owner must call RaiseCanExecuteChanged
  * when the predicate's answer may differ, because nothing here tracks it.
  */
 using System;
@@ -25,7 +26,8 @@ namespace BRAMETRA.Mvvm
         public bool CanExecute(object parameter)
         {
             if (_executeCondition == null) return true;
-            // The cast throws if the parameter is not a T, including null when T is a value type.
+            // A binding asks before its CommandParameter is set: null is no T when T is a value type.
+            if (parameter == null && default(T) != null) return false;
             return _executeCondition((T)parameter);
         }
 

@@ -42,6 +42,11 @@ namespace OfmlConsole.Tests
             typed.Execute("yes");
             Assert.Equal("yes", received);
             Assert.False(typed.CanExecute("no"));
+
+            // a value-type parameter that a binding has not set yet
+            var counted = new DelegateCommand<int>(x => runs = x, x => x > 0);
+            Assert.False(counted.CanExecute(null));
+            Assert.True(counted.CanExecute(2));
         }
 
         [Fact]
