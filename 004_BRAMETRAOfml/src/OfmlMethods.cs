@@ -728,7 +728,7 @@ namespace BRAMETRA.Ofml
         private object ConvertNullableType(object valueToConvert, Type targetType)
         {
             Type underlyingType = Nullable.GetUnderlyingType(targetType);
-            return ConvertNonNullableType(valueToConvert, underlyingType);
+            return valueToConvert == null ? null : ConvertNonNullableType(valueToConvert, underlyingType);
         }
 
         private object ConvertNonNullableType(object valueToConvert, Type targetType)

@@ -44,6 +44,8 @@ namespace OfmlConsole.Tests
             Assert.Equal("blue", article.GetPropValue(new Symbol("COLOR")).As<string>());
             Assert.False(article.SetPropValue(new Symbol("SIZE"), 3));
             Assert.True(new MObjectElement(new MObject("art")).IsA(new OfmlType("::ofml::oi::OiPlElement")));
+            OfmlEval.Objects["art"].Members["ArticleFeatures"] = "\"F\"";
+            Assert.True(ArticleElement.GetArticleFeaturesMethod.IsAvailable(new MObject("art")));
         }
 
         [Fact]
@@ -53,12 +55,15 @@ namespace OfmlConsole.Tests
             Assert.Null(new OfmlResult("NULL").As<MObject>());
             Assert.Empty(new OfmlResult("NULL").As<MObject[]>());
             Assert.Equal(0, new OfmlResult("abc").As<int>());
+            Assert.Null(new OfmlResult("NULL").As<BRAMETRA.Ofml.Packages.brametra.found.PropertyState?>());
             Assert.Equal(2.5, new OfmlResult("2.5").As<double>());
             Assert.False(new OfmlResult("0").As<bool>());
             Assert.Equal(new GeVec3f(), new OfmlResult("[1, 2]").As<GeVec3f>());
             Assert.Null(new OfmlResult("[1, 2, 3]").As<GeMatrix>());
             Assert.Equal(new[] { 1, 2 }, new OfmlResult("[1, 2]").As<OfmlVector<int>>());
             Assert.Equal(new[] { "a", "b" }, new OfmlResult("@(\"a\", \"b\")").As<OfmlList<string>>());
+            Assert.Equal(new[] { "a", "b, c" }, new OfmlResult("@(\"a\", \"b, c\")").As<OfmlList<string>>());
+            Assert.Equal(2, new OfmlResult("@(@(1, 2), @(3, 4))").As<OfmlList<OfmlResult>>().Count);
             Assert.Throws<System.NotSupportedException>(() => new OfmlResult("1").As<long>());
             Assert.Null(new MObjectElement(new MObject("gone")).GetFather());
         }

@@ -101,7 +101,7 @@ namespace BRAMETRA.Ofml.DataTypes
 
 			for (int i = 0; i < rowElements.Count; i++)
 			{
-				if (rowElements[i].StartsWith("\"") && !rowElements[i].EndsWith("\""))
+				if (rowElements[i].TrimStart().StartsWith("\"") && !rowElements[i].EndsWith("\""))
 				{
 					int maxIndex = SearchStringEnd(rowElements, i + 1);
 
@@ -112,7 +112,7 @@ namespace BRAMETRA.Ofml.DataTypes
 
 					i = maxIndex;
 				}
-				else if (rowElements[i].StartsWith(OfmlList<T>.CollectionStartSign) && !rowElements[i].EndsWith(OfmlList<T>.CollectionEndSign))
+				else if (rowElements[i].TrimStart().StartsWith(OfmlList<T>.CollectionStartSign) && !rowElements[i].EndsWith(OfmlList<T>.CollectionEndSign))
 				{
 					int maxIndex = SearchListEnd(rowElements, i + 1);
 
@@ -123,7 +123,7 @@ namespace BRAMETRA.Ofml.DataTypes
 
 					i = maxIndex;
 				}
-				else if (rowElements[i].StartsWith(OfmlVector<T>.CollectionStartSign) && !rowElements[i].EndsWith(OfmlVector<T>.CollectionEndSign))
+				else if (rowElements[i].TrimStart().StartsWith(OfmlVector<T>.CollectionStartSign) && !rowElements[i].EndsWith(OfmlVector<T>.CollectionEndSign))
 				{
 					int maxIndex = SearchVectorEnd(rowElements, i + 1);
 

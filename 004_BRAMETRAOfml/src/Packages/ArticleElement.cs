@@ -9,7 +9,7 @@ namespace BRAMETRA.Ofml.Packages
         {
         }
 
-        public static readonly Method<string, string> GetArticleFeaturesMethod = new Method<string, string>("GetArticleFeatures");
+        public static readonly Method<string, string> GetArticleFeaturesMethod = new Method<string, string>("getArticleFeatures");
         public static readonly Method<string> GetArticleParamsMethod = new Method<string>("getArticleParams");
         public static readonly Method<string> GetArticleSpecMethod = new Method<string>("getArticleSpec");
         public static readonly Method<string, string, ArticleTextFormat> GetArticleTextMethod = new Method<string, string, ArticleTextFormat>("getArticleText");
