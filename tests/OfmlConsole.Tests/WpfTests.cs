@@ -47,6 +47,7 @@ namespace OfmlConsole.Tests
             Assert.Equal(7, ((Array)new EnumSourceExtension(typeof(DayOfWeek)).ProvideValue(null)).Length);
             var nullable = (Array)new EnumSourceExtension(typeof(DayOfWeek?)).ProvideValue(null);
             Assert.Equal(8, nullable.Length);
+            Assert.Null(nullable.GetValue(0));
             Assert.Equal(DayOfWeek.Sunday, nullable.GetValue(1));
             Assert.Throws<ArgumentException>(() => new EnumSourceExtension(typeof(string)));
             Assert.Throws<InvalidOperationException>(() => new EnumSourceExtension().ProvideValue(null));

@@ -1,8 +1,7 @@
 /*
  * Supplies every value of an enumeration type to markup, checking the type when it is assigned and
  * requiring it again when the value is requested. A nullable enumeration gives an array one slot
- * longer than the value list, typed as the underlying enum, so its first slot holds that enum's
- * default value.
+ * longer than the value list, typed as the nullable enum, so its first slot holds null.
  */
 using System;
 
@@ -85,9 +84,10 @@ namespace BRAMETRA.Wpf.MarkupExtensions
                 return values;
             }
 
-            // Example: DayOfWeek? makes 8 slots, with the seven values copied from index 1 onward.
-            Array tempArray = Array.CreateInstance(enumType, values.Length + 1);
-            values.CopyTo(tempArray, 1);
+            // Example: DayOfWeek? makes 8 slots, null and then the seven values from index 1 onward.
+            Array tempArray = Array.CreateInstance(_EnumType, values.Length + 1);
+            for (int i = 0; i < values.Length; i++)
+                tempArray.SetValue(values.GetValue(i), i + 1);
             return tempArray;
         }
 
