@@ -24,7 +24,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole
             if (string.IsNullOrWhiteSpace(AssemblyFolder))
                 return null;
 
-            var assembly = GetAlreadyLoadedAssembly(args.Name);
+            var assembly = GetAlreadyLoadedAssembly(new AssemblyName(args.Name).Name);
             if (assembly != null)
                 return assembly;
 

@@ -205,10 +205,16 @@ namespace OfmlConsole.Tests
             filter.FilterClassName = false;
             Assert.False(leg.FilterApplies);
 
+            filter.Filter = "l.g(";   // wildcard: characters other than * match only themselves
+            Assert.False(filter.IsMatch("leg"));
+            Assert.True(filter.IsMatch("l.g(x"));
+
             filter.FilterIsRegex = true;
             filter.Filter = "eg$";
             Assert.True(leg.FilterApplies);
             Assert.False(filter.IsMatch("sjFilter"));
+            filter.Filter = "eg(";   // a pattern still being typed is matched as plain text
+            Assert.True(filter.IsMatch("leg(") && !filter.IsMatch("leg"));
 
             filter.FilterElementName = false;
             Assert.False(filter.IsActive);

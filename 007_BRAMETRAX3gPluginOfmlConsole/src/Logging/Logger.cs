@@ -110,7 +110,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Logging
         {
             Logger tempLogger = this.NextLogger;
             this.NextLogger = logger;
-            logger.SetNextLogger( tempLogger );
+            logger.AppendLoggerAtEnd( tempLogger );
         }
 
         internal void AppendLoggerAtEnd( Logger logger )

@@ -334,7 +334,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
                 return;
             }
 
-            var filterKeys = MethodSignatureFilter.ToLower().Split(new char[0], StringSplitOptions.RemoveEmptyEntries);
+            var filterKeys = MethodSignatureFilter.ToLower().Split(new char[0], StringSplitOptions.RemoveEmptyEntries).Distinct().ToArray();
             var numberOfFilterKeys = filterKeys.Count();
 
             MethodSignaturesView.Filter = item =>

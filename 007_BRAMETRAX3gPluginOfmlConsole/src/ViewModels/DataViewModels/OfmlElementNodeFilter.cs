@@ -30,9 +30,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
             set
             {
                 // IsActive and RegexFilter are recomputed before notifying, so a handler that
-                // calls IsMatch sees the new pattern. In regex mode a malformed pattern makes the
-                // Regex constructor throw ArgumentException here, after _Filter has already been
-                // stored.
+                // calls IsMatch sees the new pattern. In regex mode a pattern that is not complete
+                // yet is matched as plain text.
                 _Filter = value;
                 UpdateIsActive();
                 UpdateRegexFilter();
@@ -210,7 +209,14 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
                 RegexFilterToRegexPattern(Filter) :
                 WildcardFilterToRegexPattern(Filter);
 
-            RegexFilter = new Regex(regexPattern, options);
+            try
+            {
+                RegexFilter = new Regex(regexPattern, options);
+            }
+            catch (ArgumentException)
+            {
+                RegexFilter = new Regex(Regex.Escape(regexPattern), options);
+            }
         }
 
         private string RegexFilterToRegexPattern(string filter)
@@ -231,7 +237,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
         {
             // The result is always anchored and always open at the end: "ab" becomes "ab*", then
             // "^ab[\w.]*$", which matches "abc" and "ab.x" but not "xab". A null filter yields
-            // "^[\w.]*$". Characters other than * pass into the pattern as written.
+            // "^[\w.]*$". Characters other than * match only themselves.
             if (filter == null)
             {
                 filter = "*";
@@ -244,7 +250,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
                 }
             }
 
-            return "^" + filter.Replace("*", @"[\w.]*") + "$";
+            return "^" + Regex.Escape(filter).Replace(@"\*", @"[\w.]*") + "$";
         }
 
         #endregion

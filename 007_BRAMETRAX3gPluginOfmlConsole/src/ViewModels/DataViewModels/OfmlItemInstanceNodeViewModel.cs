@@ -103,7 +103,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
     }
     private List<OfmlElementNodeViewModel> GetPathOfOfmlElement(string elementName)
     {
-      if (!elementName.StartsWith(Name))
+      if (elementName != Name && !elementName.StartsWith(Name + "."))
         return null;
 
       List<OfmlElementNodeViewModel> path = new List<OfmlElementNodeViewModel>() { this };

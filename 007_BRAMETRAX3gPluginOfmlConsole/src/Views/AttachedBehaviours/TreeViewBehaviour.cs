@@ -1,11 +1,11 @@
 /*
  * Runs a bound command whenever a TreeView's selection changes. Setting SelectedItemChangedCommand
- * hooks SelectedItemChanged and records the tree view in a shared dictionary, and setting it to
+ * hooks SelectedItemChanged and records the tree view in a shared weak table, and setting it to
  * null unhooks it. At each selection change the handler reads the current command and parameter
  * from the attached properties, so both can be rebound without re-hooking. The selected item
  * itself is not passed; the command receives only the bound parameter.
  */
-using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -19,9 +19,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Views.AttachedBehaviours
     {
         /// <summary>
         /// Maps each tree view to whether the handler is hooked at the moment, so replacing one
-        /// command with another does not add a second handler.
+        /// command with another does not add a second handler. A discarded tree view leaves the table.
         /// </summary>
-        private static readonly Dictionary<TreeView, bool> _ObservedTreeViews = new Dictionary<TreeView, bool>();
+        private static readonly ConditionalWeakTable<TreeView, StrongBox<bool>> _ObservedTreeViews = new ConditionalWeakTable<TreeView, StrongBox<bool>>();
 
         public static readonly DependencyProperty SelectedItemChangedCommandProperty =
             DependencyProperty.RegisterAttached("SelectedItemChangedCommand", typeof(ICommand), typeof(TreeViewBehaviour), new UIPropertyMetadata(null, OnSelectedItemChangedCommandChanged));
@@ -65,14 +65,14 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Views.AttachedBehaviours
             if (e.NewValue == null)
             {
                 treeView.SelectedItemChanged -= TreeViewBehaviour_SelectedItemChanged;
-                _ObservedTreeViews[treeView] = false;
+                _ObservedTreeViews.GetOrCreateValue(treeView).Value = false;
                 return;
             }
-            if (!_ObservedTreeViews.TryGetValue(treeView, out var alreadyObserving)
-                || !alreadyObserving)
+            var alreadyObserving = _ObservedTreeViews.GetOrCreateValue(treeView);
+            if (!alreadyObserving.Value)
             {
                 treeView.SelectedItemChanged += TreeViewBehaviour_SelectedItemChanged;
-                _ObservedTreeViews[treeView] = true;
+                alreadyObserving.Value = true;
             }
         }
 

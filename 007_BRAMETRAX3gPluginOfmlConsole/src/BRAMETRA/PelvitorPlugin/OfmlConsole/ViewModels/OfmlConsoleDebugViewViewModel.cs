@@ -198,7 +198,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             String userInput;
             var result = TextInputDialog.Show(new InputDialogOptions() { Title = OfmlConsoleView.CommandHistorySize, DefaultUserInput = $"{MaxCommandHistorySize}", Icon = InputDialogImage.Question, OkButtonText = General.OK, CancelButtonText = General.Cancel }, out userInput);
 
-            if (result == true && int.TryParse(userInput, out int result2))
+            if (result == true && int.TryParse(userInput, out int result2) && result2 >= 0)
             {
                 MaxCommandHistorySize = result2;
             }
@@ -473,6 +473,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 
                     if (x.IsDeactivateOption)
                         return -1;
+
+                    if (y.IsDeactivateOption)
+                        return 1;
 
                     switch (SortDirection)
                     {

@@ -50,12 +50,12 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         private X3gPlugin.GeVec3f BoundingBoxMinPoint
         {
             get => _BoundingBoxMinPoint;
-            set => SetProperty(ref _BoundingBoxMinPoint, value, nameof(BoundingBoxMinPoint), nameof(Minimum));
+            set => SetProperty(ref _BoundingBoxMinPoint, value, nameof(BoundingBoxMinPoint), nameof(Minimum), nameof(Dimensions));
         }
         private X3gPlugin.GeVec3f BoundingBoxMaxPoint
         {
             get => _BoundingBoxMaxPoint;
-            set => SetProperty(ref _BoundingBoxMaxPoint, value, nameof(BoundingBoxMaxPoint), nameof(Maximum));
+            set => SetProperty(ref _BoundingBoxMaxPoint, value, nameof(BoundingBoxMaxPoint), nameof(Maximum), nameof(Dimensions));
         }
 
         //methodes

@@ -30,9 +30,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
             get => this._IsVisible;
             set
             {
+                if (!this.VisibilityCanBeChanged) return;
                 if (SetProperty(ref this._IsVisible, value, nameof(IsVisible)))
                 {
-                    if (!this.VisibilityCanBeChanged) return;
                     if (value)
                         this.TopElement.Show();
                     else
