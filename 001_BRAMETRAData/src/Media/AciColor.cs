@@ -65,7 +65,7 @@ namespace BRAMETRA.Data.Media
 
             if (!IsKnownColor(argb))
                 throw new ArgumentOutOfRangeException("argb",
-                    String.Format("No ACI color exists for this RGBColor. R: {0} \\ G: {1} \\ B: {2} :: 0x{3}",
+                    String.Format("No ACI color exists for this RGBColor. R: {0} \\ G: {1} \\ B: {2} :: 0x{3:X8}",
                         rgbColor.R, rgbColor.G, rgbColor.B, argb));
 
             // This cast is reached only for defined values, so ToString on it gives the member

@@ -57,7 +57,7 @@ namespace BRAMETRA.Data.Media
 
             if (!IsKnownColor(argb))
                 throw new ArgumentOutOfRangeException("argb",
-                    String.Format("No RAL color exists for this RGBColor. R: {0} \\ G: {1} \\ B: {2} :: 0x{3}",
+                    String.Format("No RAL color exists for this RGBColor. R: {0} \\ G: {1} \\ B: {2} :: 0x{3:X8}",
                         rgbColor.R, rgbColor.G, rgbColor.B, argb));
 
             // Only defined values reach this cast, so the name recorded is a member name, never a
