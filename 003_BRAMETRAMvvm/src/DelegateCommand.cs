@@ -25,9 +25,9 @@ namespace BRAMETRA.Mvvm
 
         public bool CanExecute(object parameter)
         {
-            if (_executeCondition == null) return true;
             // A binding asks before its CommandParameter is set: null is no T when T is a value type.
             if (parameter == null && default(T) != null) return false;
+            if (_executeCondition == null) return true;
             return _executeCondition((T)parameter);
         }
 

@@ -47,6 +47,7 @@ namespace OfmlConsole.Tests
             var counted = new DelegateCommand<int>(x => runs = x, x => x > 0);
             Assert.False(counted.CanExecute(null));
             Assert.True(counted.CanExecute(2));
+            Assert.False(new DelegateCommand<int>(x => runs = x).CanExecute(null));
         }
 
         [Fact]
