@@ -53,8 +53,8 @@ namespace BRAMETRA.Data
 
         private static bool IncludeProperty(PropertyInfo propertyInfo)
         {
-            var useAttribute = propertyInfo.GetCustomAttribute<ExcludePropertyForCopyAttribute>()?.Exclude ?? false;
-            return !useAttribute;
+            var exclude = propertyInfo.GetCustomAttribute<ExcludePropertyForCopyAttribute>()?.Exclude ?? false;
+            return !exclude;
         }
 
         private static object GetValue<TSource>(PropertyInfo sourcePropertyInfo, TSource source)

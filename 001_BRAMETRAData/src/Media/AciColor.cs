@@ -8,8 +8,6 @@
  * before converting.
  */
 using System;
-using System.Runtime.CompilerServices;
-using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Windows.Media;
 using System.Xml.Serialization;
 using BRAMETRA.Data.Extensions;

@@ -6,7 +6,6 @@
  * CanConvertToRalColor overloads repeat the membership test without throwing.
  */
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Media;
 using System.Xml.Serialization;
 using BRAMETRA.Data.Extensions;

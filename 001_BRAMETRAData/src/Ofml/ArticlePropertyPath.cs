@@ -2,7 +2,7 @@
  * Identifies a property within a manufacturer and series, and converts its name between two naming
  * styles that differ by a leading "G" placed after any '@' symbol prefix. ConvertPropertyNameTo
  * does the conversion, while AddPrefixToProperty and RemovePrefixFromProperty set the '@' aside,
- * change the "G" and put the '@' back. ConverTo and ToString(PropertyNameForming) build on that
+ * change the "G" and put the '@' back. ConvertTo and ToString(PropertyNameForming) build on that
  * conversion. Equality, the operators and hashing use the text "Manufacturer::Series::Property" of
  * the stored name, so paths that differ only by the "G" prefix are never equal.
  */
@@ -122,14 +122,12 @@ namespace BRAMETRA.Data.Ofml
         /// </summary>
         /// <param name="nameForming">The target name forming.</param>
         /// <returns></returns>
-        public ArticlePropertyPath ConverTo(PropertyNameForming nameForming)
+        public ArticlePropertyPath ConvertTo(PropertyNameForming nameForming)
         {
             var property = ConvertPropertyNameTo(Property, nameForming);
             // The constructor runs again on the converted name, so a blank result throws: "G"
             // converted to NativeOCD becomes "" and raises ArgumentNullException.
-            var result = new ArticlePropertyPath(Manufacturer, Series, property);
-
-            return result;
+            return new ArticlePropertyPath(Manufacturer, Series, property);
         }
 
         /// <summary>

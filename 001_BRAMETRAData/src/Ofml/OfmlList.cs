@@ -75,9 +75,7 @@ namespace BRAMETRA.Data.Ofml
             // Items are formatted with their ToString, so [1, 2, 3] gives "@(1, 2, 3)" and an
             // empty sequence gives "@()".
             var value = string.Join(", ", enumerable);
-            var result = $"{_OfmlListStart}{value}{_OfmlListEnd}";
-
-            return result;
+            return $"{_OfmlListStart}{value}{_OfmlListEnd}";
         }
     }
 }
