@@ -101,12 +101,11 @@ namespace BRAMETRA.Images
 
         private BindingBase CreateBinding()
         {
-            var binding = new Binding()
+            return new Binding()
             {
                 Mode = BindingMode.OneTime,
                 Source = GetBitmapSource()
             };
-            return binding;
         }
 
         private BitmapSource GetBitmapSource()

@@ -19,9 +19,8 @@ namespace BRAMETRA.Images.Providers
 
         public override System.Windows.Media.Imaging.BitmapSource GetImageByFileName(string file)
         {
-            string filePath;
             string folder = GetImageFolder();
-            filePath = Path.Combine(folder, file);
+            string filePath = Path.Combine(folder, file);
 
             string path = GetUriPath(filePath);
             return GetImageByUriString(path);
