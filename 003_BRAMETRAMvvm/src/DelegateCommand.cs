@@ -1,8 +1,8 @@
 /*
- * Adapts a typed action and an optional predicate to WPF's ICommand, and both members cast the
- * untyped command parameter to T before calling them; a null parameter cannot execute a command
- * whose T is a non-nullable value type. The owner must call RaiseCanExecuteChanged
- * when the predicate's answer may differ, because nothing here tracks it.
+ * Adapts a parameterless action and an optional predicate to WPF's ICommand, and both of them
+ * accept the command parameter but ignore it. Bound controls re-query CanExecute only when the
+ * owner calls RaiseCanExecuteChanged, so any change to state the predicate reads must be followed
+ * by that call.
  */
 using System;
 using System.Windows.Input;
@@ -11,13 +11,13 @@ namespace BRAMETRA.Mvvm
 {
     /// <summary>Defines a pattern for logical actions unrelated to UI.</summary>
     /// <remarks><see cref="DelegateCommand"/> can be used for logical layer actions.</remarks>
-    public class DelegateCommand<T> : ICommand
+    public class DelegateCommand : ICommand
     {
-        private readonly Func<T, bool> _executeCondition;
-        private readonly Action<T> _executeAction;
+        private readonly Func<bool> _executeCondition;
+        private readonly Action _executeAction;
 
-        public DelegateCommand(Action<T> execute) : this(execute, null) { }
-        public DelegateCommand(Action<T> execute, Func<T, bool> canExecute)
+        public DelegateCommand(Action execute) : this(execute, null) { }
+        public DelegateCommand(Action execute, Func<bool> canExecute)
         {
             _executeAction = execute;
             _executeCondition = canExecute;
@@ -25,16 +25,13 @@ namespace BRAMETRA.Mvvm
 
         public bool CanExecute(object parameter)
         {
-            // A binding asks before its CommandParameter is set: null is no T when T is a value type.
-            if (parameter == null && default(T) != null) return false;
             if (_executeCondition == null) return true;
-            return _executeCondition((T)parameter);
+            // The predicate ignores the parameter, so controls bound with different
+            // CommandParameter values all get the same answer.
+            return _executeCondition();
         }
 
-        /// <summary>
-        /// A null action makes Execute do nothing, yet CanExecute may still report true.
-        /// </summary>
-        public void Execute(object parameter) { if (_executeAction != null) _executeAction((T)parameter); }
+        public void Execute(object parameter) { if (_executeAction != null) _executeAction(); }
 
         /// <summary>Triggers the <see cref="CanExecuteChanged"/> event handler.</summary>
         public void RaiseCanExecuteChanged() { if (CanExecuteChanged != null) CanExecuteChanged(this, EventArgs.Empty); }
