@@ -40,7 +40,7 @@ namespace BRAMETRA.Mvvm.DataValidation
 		public void AddValidationRule(IValidationRule rule)
 		{
 			// Null rules are rejected so later loops over Rules never meet null.
-			if (rule is null) throw new ArgumentNullException($"{nameof(rule)}", $"Rule can not be null.");
+			if (rule is null) throw new ArgumentNullException(nameof(rule), "Rule can not be null.");
 			this.Rules.Add(rule);
 		}
 

@@ -22,7 +22,7 @@ namespace BRAMETRA.Mvvm.DataValidation
 
 		public ValidationRule(Func<bool> ruleDelegate, Func<string> messageDelegate)
 		{
-			if (ruleDelegate is null) throw new ArgumentNullException($"{nameof(ruleDelegate)}", $"Rule delegate can not be null.");
+			if (ruleDelegate is null) throw new ArgumentNullException(nameof(ruleDelegate), "Rule delegate can not be null.");
 
 			this._RuleDelegate = ruleDelegate;
 			// A null message delegate falls back to a fixed text; a supplied delegate that returns
