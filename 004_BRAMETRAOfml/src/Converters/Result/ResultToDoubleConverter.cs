@@ -11,14 +11,14 @@ namespace BRAMETRA.Ofml.Converters.Result
 	{
 		#region IResultConverter
 
-		public new double ConvertResult(string result)
+		public double ConvertResult(string result)
 		{
 			if (!double.TryParse(result, NumberStyles.Float, CultureInfo.InvariantCulture, out double parsedValue))
 			{
 				return 0;
 			}
 
-			return Convert.ToDouble(Math.Round(parsedValue, 6));
+			return Math.Round(parsedValue, 6);
 		}
 
 		object IResultConverter.ConvertResult(string result)

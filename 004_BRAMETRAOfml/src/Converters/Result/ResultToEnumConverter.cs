@@ -13,7 +13,7 @@ namespace BRAMETRA.Ofml.Converters.Result
 	{
 		#region IResultConverter
 
-		public new T ConvertResult(string result)
+		public T ConvertResult(string result)
 		{
 			if (result == "NULL")
 			{

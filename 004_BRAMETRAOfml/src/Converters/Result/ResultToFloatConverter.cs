@@ -11,7 +11,7 @@ namespace BRAMETRA.Ofml.Converters.Result
 	{
 		#region IResultConverter
 
-		public new float ConvertResult(string result)
+		public float ConvertResult(string result)
 		{
 			if (!float.TryParse(result, NumberStyles.Float, CultureInfo.InvariantCulture, out float parsedValue))
 			{

@@ -12,7 +12,7 @@ namespace BRAMETRA.Ofml.Converters.Result
 	{
 		#region IResultConverter
 
-		public new GeMatrix? ConvertResult(string result)
+		public GeMatrix? ConvertResult(string result)
 		{
 			if (!OfmlVector<string>.IsValidVector(result))
 			{

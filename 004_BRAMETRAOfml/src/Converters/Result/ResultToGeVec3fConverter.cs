@@ -11,7 +11,7 @@ namespace BRAMETRA.Ofml.Converters.Result
 	{
 		#region IResultConverter
 
-		public new GeVec3f ConvertResult(string result)
+		public GeVec3f ConvertResult(string result)
 		{
 			if (!OfmlVector<string>.IsValidVector(result))
 			{

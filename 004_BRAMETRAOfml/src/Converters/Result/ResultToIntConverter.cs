@@ -10,7 +10,7 @@ namespace BRAMETRA.Ofml.Converters.Result
 	{
 		#region IResultConverter
 
-		public new int ConvertResult(string result)
+		public int ConvertResult(string result)
 		{
 			if (!int.TryParse(result, NumberStyles.Integer, CultureInfo.InvariantCulture, out int parsedValue))
 			{

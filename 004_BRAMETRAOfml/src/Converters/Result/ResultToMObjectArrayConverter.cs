@@ -12,7 +12,7 @@ namespace BRAMETRA.Ofml.Converters.Result
 	{
 		#region IResultConverter
 
-		public new MObject[]? ConvertResult(string result)
+		public MObject[]? ConvertResult(string result)
 		{
 			if (result == "NULL" || string.IsNullOrWhiteSpace(result))
 			{
