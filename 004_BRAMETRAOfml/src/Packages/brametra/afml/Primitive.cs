@@ -199,7 +199,7 @@ namespace BRAMETRA.Ofml.Packages.brametra.afml
             return _OfmlTypes[_key];
         }
 
-        public static Type GetOfmlTypeImplementionType(OfmlType ofmlType)
+        public static Type GetOfmlTypeImplementationType(OfmlType ofmlType)
         {
             string typePath = ofmlType.FullName.Replace("::", ".");
             if (!typePath.StartsWith(".")) typePath = "." + typePath;

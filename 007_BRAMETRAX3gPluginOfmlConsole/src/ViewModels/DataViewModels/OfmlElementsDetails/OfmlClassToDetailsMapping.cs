@@ -221,7 +221,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         private static DetailsViewModel CreateDetailsViewModel(IOfmlElement ofmlElement, DetailType detail,
                                                                OfmlType ofmlType)
         {
-            var ofmlImplType = Primitive.GetOfmlTypeImplementionType(ofmlType);
+            var ofmlImplType = Primitive.GetOfmlTypeImplementationType(ofmlType);
             if (ofmlImplType == null)
             {
                 return null;
