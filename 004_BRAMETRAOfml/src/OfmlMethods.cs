@@ -227,8 +227,7 @@ namespace BRAMETRA.Ofml
         protected OfmlResult EvalGetMethod(string objectName)
         {
             OfmlExpression expression = ToExpression(objectName);
-            OfmlResult result = expression.Eval();
-            return result;
+            return expression.Eval();
         }
 
         protected OfmlResult EvalSetMethod(string objectName, T value)
@@ -236,8 +235,7 @@ namespace BRAMETRA.Ofml
             OfmlExpression left = ToExpression(objectName);
             string right = BuildArgsString(value);
             OfmlExpression expression = new OfmlExpression(left.Expression + " = " + right);
-            OfmlResult result = expression.Eval();
-            return result;
+            return expression.Eval();
         }
     }
 
@@ -378,8 +376,7 @@ namespace BRAMETRA.Ofml
         protected OfmlResult EvalMethod(string objectName, params object[] args)
         {
             OfmlExpression expression = ToExpressionBase(objectName, args);
-            OfmlResult result = expression.Eval();
-            return result;
+            return expression.Eval();
         }
 
         protected OfmlResult EvalMethod(OfmlObject ofmlObject, params object[] args)

@@ -51,9 +51,7 @@ namespace BRAMETRA.Ofml.DataTypes
 		public override string ToString()
 		{
 			IEnumerable<string> stringElements = this.Select(x => Convert.ToString(x, CultureInfo.InvariantCulture));
-			string collection = CollectionStartString + string.Join(CollectionElementSplitterString + " ", stringElements) + CollectionEndString;
-
-			return collection;
+			return CollectionStartString + string.Join(CollectionElementSplitterString + " ", stringElements) + CollectionEndString;
 		}
 
 		#endregion

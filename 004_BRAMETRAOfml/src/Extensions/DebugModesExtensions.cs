@@ -9,9 +9,7 @@ namespace BRAMETRA.Ofml.Extensions
 	{
 		internal static List<object> ToOfmlValues(this DebugModes debugModes)
 		{
-			List<object> ofmlValues = debugModes.GetFlags().Select(x => x.GetOfmlValue() ?? new Symbol(x.ToString())).ToList();
-			
-			return ofmlValues;
+			return debugModes.GetFlags().Select(x => x.GetOfmlValue() ?? new Symbol(x.ToString())).ToList();
 		}
 	}
 }

@@ -25,8 +25,7 @@ namespace BRAMETRA.Ofml.Packages.ofml.xoi
             OfmlVector<object> list = new OfmlVector<object>();
             if (EnableDebugInfo)
             {
-                OfmlList<object> list2 = new OfmlList<object>(Modes.ToOfmlValues());
-                list.Add(list2);
+                list.Add(new OfmlList<object>(Modes.ToOfmlValues()));
                 list.Add(TraceLevel);
                 list.Add(DetailLevel);
                 list.Add(Output.GetOfmlValue());
