@@ -7,8 +7,6 @@ using System.Globalization;
 
 namespace BRAMETRA.Wpf.Localization
 {
-	using System.Runtime.CompilerServices;
-
 	public interface ILocalizationProvider
 	{
 		IEnumerable<CultureInfo> GetAvailableLanguages();
