@@ -15,27 +15,27 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
             var serializer = CreateXmlSerializer();
             var xmlns = CreateXmlSerializerNamespaces();
 
-            var scopeSettings = new DebugSettingsManagerSerializable(debugSettings);
+            var serializableManager = new DebugSettingsManagerSerializable(debugSettings);
 
             using (TextWriter writer = new StringWriter())
             {
-                serializer.Serialize(writer, scopeSettings, xmlns);
+                serializer.Serialize(writer, serializableManager, xmlns);
                 return writer.ToString();
             }
         }
 
-        public static List<DebugSetting> Deserialize(string xmlScope)
+        public static List<DebugSetting> Deserialize(string xmlDebugSettings)
         {
             var serializer = CreateXmlSerializer();
 
-            DebugSettingsManagerSerializable scopeSettings = null;
+            DebugSettingsManagerSerializable serializableManager = null;
 
-            using (TextReader reader = new StringReader(xmlScope))
+            using (TextReader reader = new StringReader(xmlDebugSettings))
             {
-                scopeSettings = serializer.Deserialize(reader) as DebugSettingsManagerSerializable;
+                serializableManager = serializer.Deserialize(reader) as DebugSettingsManagerSerializable;
             }
 
-            return scopeSettings?.ToDebugSettings();
+            return serializableManager?.ToDebugSettings();
         }
 
         public static void Export(string fileName, IEnumerable<DebugSetting> debugSettings)
@@ -43,11 +43,11 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
             var serializer = CreateXmlSerializer();
             var xmlns = CreateXmlSerializerNamespaces();
 
-            var scopeSettings = new DebugSettingsManagerSerializable(debugSettings);
+            var serializableManager = new DebugSettingsManagerSerializable(debugSettings);
 
             using (TextWriter writer = new StreamWriter(fileName))
             {
-                serializer.Serialize(writer, scopeSettings, xmlns);
+                serializer.Serialize(writer, serializableManager, xmlns);
             }
         }
 
@@ -55,14 +55,14 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
         {
             var serializer = CreateXmlSerializer();
 
-            DebugSettingsManagerSerializable scopeSettings = null;
+            DebugSettingsManagerSerializable serializableManager = null;
 
             using (TextReader reader = new StreamReader(fileName))
             {
-                scopeSettings = serializer.Deserialize(reader) as DebugSettingsManagerSerializable;
+                serializableManager = serializer.Deserialize(reader) as DebugSettingsManagerSerializable;
             }
 
-            return scopeSettings?.ToDebugSettings();
+            return serializableManager?.ToDebugSettings();
         }
 
         #endregion Public Methods

@@ -37,11 +37,11 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
             var serializer = CreateXmlSerializer();
             var xmlns = CreateXmlSerializerNamespaces();
 
-            var ofmlScopeSignatures = new MethodManagerSerializable(methodSignatures);
+            var serializableManager = new MethodManagerSerializable(methodSignatures);
 
             using (TextWriter writer = new StringWriter())
             {
-                serializer.Serialize(writer, ofmlScopeSignatures, xmlns);
+                serializer.Serialize(writer, serializableManager, xmlns);
                 return writer.ToString();
             }
         }
@@ -50,14 +50,14 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
         {
             var serializer = CreateXmlSerializer();
 
-            MethodManagerSerializable ofmlScopeSignatures = null;
+            MethodManagerSerializable serializableManager = null;
 
             using (TextReader reader = new StringReader(xmlSignatures))
             {
-                ofmlScopeSignatures = serializer.Deserialize(reader) as MethodManagerSerializable;
+                serializableManager = serializer.Deserialize(reader) as MethodManagerSerializable;
             }
 
-            return ofmlScopeSignatures?.ToMethodSignatures();
+            return serializableManager?.ToMethodSignatures();
         }
 
         public static void Export(string fileName, IEnumerable<MethodSignature> methodSignatures)
@@ -65,11 +65,11 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
             var serializer = CreateXmlSerializer();
             var xmlns = CreateXmlSerializerNamespaces();
 
-            var ofmlScopeSignatures = new MethodManagerSerializable(methodSignatures);
+            var serializableManager = new MethodManagerSerializable(methodSignatures);
 
             using (TextWriter writer = new StreamWriter(fileName))
             {
-                serializer.Serialize(writer, ofmlScopeSignatures, xmlns);
+                serializer.Serialize(writer, serializableManager, xmlns);
             }
         }
 
@@ -77,14 +77,14 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
         {
             var serializer = CreateXmlSerializer();
 
-            MethodManagerSerializable ofmlScopeSignatures = null;
+            MethodManagerSerializable serializableManager = null;
 
             using (TextReader reader = new StreamReader(fileName))
             {
-                ofmlScopeSignatures = serializer.Deserialize(reader) as MethodManagerSerializable;
+                serializableManager = serializer.Deserialize(reader) as MethodManagerSerializable;
             }
 
-            return ofmlScopeSignatures?.ToMethodSignatures();
+            return serializableManager?.ToMethodSignatures();
         }
 
         #endregion Public Methods

@@ -15,11 +15,11 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
             var serializer = CreateXmlSerializer();
             var xmlns = CreateXmlSerializerNamespaces();
 
-            var scopeSignatures = new ScopeManagerSerializable(scopeCompilations);
+            var serializableManager = new ScopeManagerSerializable(scopeCompilations);
 
             using (TextWriter writer = new StringWriter())
             {
-                serializer.Serialize(writer, scopeSignatures, xmlns);
+                serializer.Serialize(writer, serializableManager, xmlns);
                 return writer.ToString();
             }
         }
@@ -28,14 +28,14 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
         {
             var serializer = CreateXmlSerializer();
 
-            ScopeManagerSerializable scopeSignatures = null;
+            ScopeManagerSerializable serializableManager = null;
 
             using (TextReader reader = new StringReader(xmlScope))
             {
-                scopeSignatures = serializer.Deserialize(reader) as ScopeManagerSerializable;
+                serializableManager = serializer.Deserialize(reader) as ScopeManagerSerializable;
             }
 
-            return scopeSignatures?.ToScopeCompilations();
+            return serializableManager?.ToScopeCompilations();
         }
 
         public static void Export(string fileName, IEnumerable<ScopeCompilation> scopeCompilations)
@@ -43,11 +43,11 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
             var serializer = CreateXmlSerializer();
             var xmlns = CreateXmlSerializerNamespaces();
 
-            var scopeSignatures = new ScopeManagerSerializable(scopeCompilations);
+            var serializableManager = new ScopeManagerSerializable(scopeCompilations);
 
             using (TextWriter writer = new StreamWriter(fileName))
             {
-                serializer.Serialize(writer, scopeSignatures, xmlns);
+                serializer.Serialize(writer, serializableManager, xmlns);
             }
         }
 
@@ -55,14 +55,14 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.IO
         {
             var serializer = CreateXmlSerializer();
 
-            ScopeManagerSerializable scopeSignatures = null;
+            ScopeManagerSerializable serializableManager = null;
 
             using (TextReader reader = new StreamReader(fileName))
             {
-                scopeSignatures = serializer.Deserialize(reader) as ScopeManagerSerializable;
+                serializableManager = serializer.Deserialize(reader) as ScopeManagerSerializable;
             }
 
-            return scopeSignatures?.ToScopeCompilations();
+            return serializableManager?.ToScopeCompilations();
         }
 
         #endregion Public Methods
