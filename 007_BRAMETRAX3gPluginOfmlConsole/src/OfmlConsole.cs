@@ -219,8 +219,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole
         private void EmbedOfmlConsoleWindow(Window window)
         {
             var ofmlConsoleView = new OfmlConsoleView();
-            var ofmlCosoleViewViewModel = new OfmlConsoleViewViewModel(this, DocumentSpace, License, Logger);
-            ofmlConsoleView.DataContext = ofmlCosoleViewViewModel;
+            var ofmlConsoleViewViewModel = new OfmlConsoleViewViewModel(this, DocumentSpace, License, Logger);
+            ofmlConsoleView.DataContext = ofmlConsoleViewViewModel;
             window.Content = ofmlConsoleView;
             window.Title = Localization.Views.OfmlConsoleView.Title;
             window.SetInitialClientArea(800, 400);
@@ -434,7 +434,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole
         private void InitializeCfApi()
         {
             Logger.WriteMessage("Calling 'fConfigure(-enableFileIO)' on cfapi.dll", LogLevel.Info);
-            var success = FConfigure.Call("-enableFileIO", out var error);
+            var success = FConfigure.Call(FConfigure.EnableFileIO_Arg, out var error);
             if (success == false)
             {
                 Logger.WriteMessage($"Call 'fConfigure(-enableFileIO)' on cfapi.dll failed: Error message: {error}", LogLevel.Error);

@@ -61,8 +61,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging
 
             int traceLevel = 1;
             int detailLevel = 1;
-            DebugModes modes = 0;
-            DebugClassMode debugClassMode = 0;
+            DebugModes modes = DebugModes.None;
+            DebugClassMode debugClassMode = DebugClassMode.DebugAllClasses;
             // The return value is ignored: when the member has no DebugSettingAttribute, the out
             // values stay at 1, 1, 0 and 0.
             GetDebugSettings(debugSetting, out traceLevel, out detailLevel, out modes, out debugClassMode);
@@ -143,8 +143,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Planner.Debugging
         {
             traceLevel = 1;
             detailLevel = 1;
-            debugModes = 0;
-            debugClassMode = 0;
+            debugModes = DebugModes.None;
+            debugClassMode = DebugClassMode.DebugAllClasses;
 
             MemberInfo[] memInfo = debugSetting.GetType().GetMember(debugSetting.ToString());
             if (memInfo.IsNullOrEmpty())
