@@ -12,7 +12,6 @@ using BRAMETRA.Mvvm;
 
 using System;
 
-using Win=System.Windows;
 
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scopes
@@ -201,7 +200,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scopes
             // This goes through the overloaded == operator. For a null other it returns true at
             // once. For a non-null other it ends in other.Equals(null), where null == null is
             // true, so the operator yields false and the comparison continues.
-            if (other == (ScopeSetting)null) return false;
+            if (other == null) return false;
 
             // Names are compared ordinally and case-sensitively, so "Kitchen" and "kitchen" give
             // unequal settings even when both flags match.
