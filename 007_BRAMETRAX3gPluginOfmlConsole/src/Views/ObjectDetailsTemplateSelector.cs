@@ -15,12 +15,11 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Views
             if( element == null )
                 return null;
 
-            DetailsViewModel type = item as DetailsViewModel;
-            if( type == null )
+            DetailsViewModel detailsViewModel = item as DetailsViewModel;
+            if( detailsViewModel == null )
                 return base.SelectTemplate( item, container );
 
-            DataTemplate template = this.GetResource( element, type.DetailType.ToString() );
-            return template;
+            return this.GetResource( element, detailsViewModel.DetailType.ToString() );
         }
 
 

@@ -73,8 +73,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.Views.AttachedBehaviours
             {
                 return;
             }
-            var alternativeIncrement = GetAlternativeIncrement(spinEdit);
-            spinEdit.Increment = alternativeIncrement;
+            spinEdit.Increment = GetAlternativeIncrement(spinEdit);
         }
 
         private static void SpinEdit_KeyUp(object sender, KeyEventArgs e)

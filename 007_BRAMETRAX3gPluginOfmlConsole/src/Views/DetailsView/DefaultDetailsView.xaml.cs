@@ -1,6 +1,4 @@
-using System.CodeDom.Compiler;
 using System.Windows.Controls;
-using System.Windows.Markup;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.Views.DetailsView
 {
