@@ -23,7 +23,6 @@ using System.Windows;
 using System.Windows.Data;
 using X3g.Plugin;
 using BRAMETRA.X3gPlugin.OfmlConsole.Properties;
-using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataValidation;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
@@ -164,8 +163,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             dlg.OverwritePrompt = true;
             dlg.FileName = BRAMETRA.X3gPlugin.OfmlConsole.Properties.AppSettings.Default.DebugSettingsIODefaultFileName;
             dlg.Filter = BRAMETRA.X3gPlugin.OfmlConsole.Properties.AppSettings.Default.FileDialogXMLFilter;
-            var dlgResult = dlg.ShowDialog();
-            if (dlgResult == true)
+            if (dlg.ShowDialog() == true)
             {
                 try
                 {
@@ -189,8 +187,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             dlg.ValidateNames = true;
             dlg.FileName = BRAMETRA.X3gPlugin.OfmlConsole.Properties.AppSettings.Default.DebugSettingsIODefaultFileName;
             dlg.Filter = BRAMETRA.X3gPlugin.OfmlConsole.Properties.AppSettings.Default.FileDialogXMLFilter;
-            var dlgResult = dlg.ShowDialog();
-            if (dlgResult == true)
+            if (dlg.ShowDialog() == true)
             {
                 List<DebugSetting> debugSettings;
                 try

@@ -20,7 +20,6 @@ using System.Windows.Data;
 using BRAMETRA.X3gPlugin.OfmlConsole.Extensions;
 using BRAMETRA.X3gPlugin.OfmlConsole.Planner.Scene;
 using BRAMETRA.Ofml;
-using BRAMETRA.X3gPlugin.OfmlConsole.Logging;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 {

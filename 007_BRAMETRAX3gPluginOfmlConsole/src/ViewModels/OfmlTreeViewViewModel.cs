@@ -3,7 +3,6 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
     using System.Collections.ObjectModel;
     using System.Linq;
     using BRAMETRA.Mvvm;
-    using BRAMETRA.Ofml;
     using BRAMETRA.Ofml.DataTypes;
     using BRAMETRA.Ofml.Packages;
     using BRAMETRA.X3gPlugin.OfmlConsole.Licensing;
@@ -190,7 +189,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 
         private void ExpandAllNodes_Execute()
         {
-            CurrentOfmlItemInstance.ExpendAllChildren();
+            CurrentOfmlItemInstance.ExpandAllChildren();
         }
 
         private void UpdateBoundingBox_Execute()
@@ -205,11 +204,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 
         private void UpdateElements_Execute()
         {
-            var option = Properties.UserSettings.Default.OfmlTree_ShowOnlyElements
-                             ? OfmlElements.GetChildrenOption.OnlyElements
-                             : OfmlElements.GetChildrenOption.All;
-
-            CurrentOfmlItemInstance.ChildrenOption = option;
+            CurrentOfmlItemInstance.ChildrenOption = Properties.UserSettings.Default.OfmlTree_ShowOnlyElements
+                                                         ? OfmlElements.GetChildrenOption.OnlyElements
+                                                         : OfmlElements.GetChildrenOption.All;
         }
 
         private void UpdateNodeFilterCaseSensitive_Execute()
@@ -307,7 +304,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 
         private void ExpandSelectedNode_Execute(OfmlElementNodeViewModel ofmlElement)
         {
-            ofmlElement?.ExpendAllChildren();
+            ofmlElement?.ExpandAllChildren();
         }
 
         private bool DeleteElement_CanExecute(OfmlElementNodeViewModel ofmlElement)
@@ -316,7 +313,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 
             if (treeParentLvl == null) return false;
 
-            return treeParentLvl.HasMember(((MethodBase)MObjectElement.RemoveMethod).Name);
+            return treeParentLvl.HasMember(MObjectElement.RemoveMethod.Name);
         }
 
         private void DeleteElement_Execute(OfmlElementNodeViewModel ofmlElement)
@@ -338,7 +335,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             if (_LastSelectedTreeViewOfmlElement == null) return false;
 
             return (_LastSelectedTreeViewOfmlElement.IsRootObject ||
-                    ((OfmlElements.IOfmlElement)DocumentSpace.CurrentOfmlItemInstance).HasChild(_LastSelectedTreeViewOfmlElement.Name, false)) &&
+                    DocumentSpace.CurrentOfmlItemInstance.HasChild(_LastSelectedTreeViewOfmlElement.Name, false)) &&
                    _LastSelectedTreeViewOfmlElement.HasSelectableMethod;
         }
 
@@ -393,7 +390,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 
             if (DocumentSpace.CurrentOfmlItemInstance?.SetCommandObject(commandObjectName) ?? false) return;
             
-            if (DocumentSpace.CurrentOfmlItemInstance == null || ((OfmlElements.IOfmlElement)DocumentSpace.CurrentOfmlItemInstance).HasChild(commandObjectName, false))
+            if (DocumentSpace.CurrentOfmlItemInstance == null || DocumentSpace.CurrentOfmlItemInstance.HasChild(commandObjectName, false))
             {
                 Log.WriteMessage(Messages.SelectedElementCouldNotBeSetAsTargetElement, LogLevel.Error | LogLevel.Growl);
                 Log.WriteMessage($"Element: {commandObjectName}", LogLevel.Error);

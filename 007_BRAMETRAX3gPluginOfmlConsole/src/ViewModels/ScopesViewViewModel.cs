@@ -11,7 +11,6 @@ using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataValidation;
 using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels;
 using Messages = BRAMETRA.X3gPlugin.OfmlConsole.Localization.Messages;
 using General = BRAMETRA.X3gPlugin.OfmlConsole.Localization.General;
-using Views = BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
 {

@@ -4,7 +4,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
 {
   internal class OfmlElementNodeExpandedSettings
   {
-    private Dictionary<string, bool> ChildrenExpended { get; } = new Dictionary<string, bool>();
+    private Dictionary<string, bool> ChildrenExpanded { get; } = new Dictionary<string, bool>();
     private Dictionary<string, OfmlElementNodeExpandedSettings> ChildrenSettings { get; } = new Dictionary<string, OfmlElementNodeExpandedSettings>();
 
     internal OfmlElementNodeExpandedSettings(List<OfmlElementNodeViewModel> children)
@@ -16,9 +16,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
     {
       foreach (var child in children)
       {
-        if (ChildrenExpended.TryGetValue(child.Name, out bool isExpended))
+        if (ChildrenExpanded.TryGetValue(child.Name, out bool isExpanded))
         {
-          child.NodeIsExpanded = isExpended;
+          child.NodeIsExpanded = isExpanded;
 
           if (ChildrenSettings.TryGetValue(child.Name, out OfmlElementNodeExpandedSettings grandchildrenSettings))
           {
@@ -32,7 +32,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
     {
       foreach (var child in children)
       {
-        ChildrenExpended[child.Name]  = child.NodeIsExpanded;
+        ChildrenExpanded[child.Name]  = child.NodeIsExpanded;
         ChildrenSettings[child.Name] = new OfmlElementNodeExpandedSettings(child.Children);
       }
     }

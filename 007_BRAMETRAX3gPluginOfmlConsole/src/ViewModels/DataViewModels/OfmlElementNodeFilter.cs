@@ -20,7 +20,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
 
         private string _Filter;
         private bool _FilterElementName = true;
-        private bool _FilterClasseName = true;
+        private bool _FilterClassName = true;
         private bool _FilterIsCaseSensitive = true;
         private bool _FilterIsRegex;
 
@@ -53,10 +53,10 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
 
         public bool FilterClassName
         {
-            get => _FilterClasseName;
+            get => _FilterClassName;
             set
             {
-                _FilterClasseName = value;
+                _FilterClassName = value;
                 UpdateIsActive();
                 UpdateRegexFilter();
                 OnPropertyChanged();

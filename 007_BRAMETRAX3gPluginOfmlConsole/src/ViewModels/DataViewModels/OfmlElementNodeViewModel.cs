@@ -25,7 +25,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
 
     private bool _IsValid;
 
-    private bool _NodeIsExpended;
+    private bool _NodeIsExpanded;
 
     private bool _NodeIsSelected;
     private string _ArticleShortText = string.Empty;
@@ -122,8 +122,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
 
     public bool NodeIsExpanded
     {
-      get => _NodeIsExpended;
-      set => SetProperty(ref _NodeIsExpended, value, nameof(NodeIsExpanded));
+      get => _NodeIsExpanded;
+      set => SetProperty(ref _NodeIsExpanded, value, nameof(NodeIsExpanded));
     }
 
     public bool NodeIsSelected
@@ -166,9 +166,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
       NodeIsExpanded = false;
     }
 
-    public void ExpendAllChildren()
+    public void ExpandAllChildren()
     {
-      Children.ForEach(x => x.ExpendAllChildren());
+      Children.ForEach(x => x.ExpandAllChildren());
       NodeIsExpanded = true;
     }
 
@@ -201,13 +201,13 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
     /// </summary>
     public virtual void RefreshChildren()
     {
-      OfmlElementNodeExpandedSettings childrenExpendedSettings = new OfmlElementNodeExpandedSettings(Children);
+      OfmlElementNodeExpandedSettings childrenExpandedSettings = new OfmlElementNodeExpandedSettings(Children);
 
       Children = _OfmlElement.GetChildren(ChildrenOption)
         .Select(x => new OfmlElementNodeViewModel(x, NodeFilter) { ChildrenOption = ChildrenOption })
         .ToList();
 
-      childrenExpendedSettings.RebuildSettings(Children);
+      childrenExpandedSettings.RebuildSettings(Children);
     }
 
     public override string ToString()
@@ -233,7 +233,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels
 
       if (Children.Count() > 0)
       {
-        string children = string.Join(Environment.NewLine ?? "", Children.Select(x => x.ToString(printFullNameOfChildren)));
+        string children = string.Join(Environment.NewLine, Children.Select(x => x.ToString(printFullNameOfChildren)));
 
         children = children.Replace(Environment.NewLine, _ToStringNewLinePrefix);
 

@@ -3,8 +3,6 @@ using BRAMETRA.Ofml.Packages.brametra.afml;
 using BRAMETRA.Ofml.Packages.ofml.go;
 using BRAMETRA.Ofml.Packages.ofml.oi;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
-using BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails;
-using System;
 
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails {

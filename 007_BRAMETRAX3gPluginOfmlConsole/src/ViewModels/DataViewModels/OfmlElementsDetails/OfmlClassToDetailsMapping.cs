@@ -248,7 +248,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
             foreach (var ofmlInterface in ofmlInterfaceTypes)
             {
                 var interfaceName = OfmlInterfaceElement.GetOfmlInterfaceName(ofmlInterface);
-                if (string.IsNullOrWhiteSpace((string)interfaceName))
+                if (string.IsNullOrWhiteSpace(interfaceName))
                 {
                     return null;
                 }

@@ -46,8 +46,8 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             InitializeScopeFilterSettingsView();
             InitializeCommandHistory();
 
-            AttacheToScopeManagerEvents();
-            AttacheToUserSettingsEvents();
+            AttachToScopeManagerEvents();
+            AttachToUserSettingsEvents();
         }
 
         #region > Fields
@@ -126,14 +126,14 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             CommandHistory.AddRange(UserSettings.Default.OfmlConsole_CommandHistory.ToListOfString());
         }
 
-        private void AttacheToScopeManagerEvents()
+        private void AttachToScopeManagerEvents()
         {
             Document.PlannerScopes.Cleared += PlannerScopes_Cleared;
             Document.PlannerScopes.SettingAdded += PlannerScopes_SettingAdded;
             Document.PlannerScopes.SettingRemoved += PlannerScopes_SettingRemoved;
         }
 
-        private void AttacheToUserSettingsEvents()
+        private void AttachToUserSettingsEvents()
         {
             UserSettings.Default.PropertyChanged += UserSettings_PropertyChanged;
         }
@@ -198,9 +198,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             String userInput;
             var result = TextInputDialog.Show(new InputDialogOptions() { Title = OfmlConsoleView.CommandHistorySize, DefaultUserInput = $"{MaxCommandHistorySize}", Icon = InputDialogImage.Question, OkButtonText = General.OK, CancelButtonText = General.Cancel }, out userInput);
 
-            if (result == true && int.TryParse(userInput, out int result2) && result2 >= 0)
+            if (result == true && int.TryParse(userInput, out int historySize) && historySize >= 0)
             {
-                MaxCommandHistorySize = result2;
+                MaxCommandHistorySize = historySize;
             }
         }
 
@@ -209,9 +209,9 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels
             String userInput;
             var result = TextInputDialog.Show(new InputDialogOptions() { Title = OfmlConsoleView.LogSize, DefaultUserInput = $"{LogOutputSize}", Icon = InputDialogImage.Question, OkButtonText = General.OK, CancelButtonText = General.Cancel }, out userInput);
 
-            if (result == true && int.TryParse(userInput, out int result2))
+            if (result == true && int.TryParse(userInput, out int logSize))
             {
-                LogOutputSize = result2;
+                LogOutputSize = logSize;
             }
         }
 

@@ -38,7 +38,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
 
         //properties
         [ComponentModel.Browsable(false)]
-        public bool HandleValuesInGrad
+        public bool HandleValuesInDegrees
         {
             get => UserSettings.Default.ObjectDetails_AngleInputInDegrees;
             set
@@ -143,14 +143,14 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         }
         private float ConvertRotationToDisplayValue(float value)
         {
-            if (HandleValuesInGrad)
+            if (HandleValuesInDegrees)
                 return 360f / (2f * (float)Math.PI) * value;
             else
                 return value;
         }
         private float ConvertDisplayValueToRotation(float value)
         {
-            if (HandleValuesInGrad)
+            if (HandleValuesInDegrees)
                 return 2f * (float)Math.PI / 360f * value;
             else
                 return value;

@@ -65,7 +65,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
             {
                 if (_MTPropertyFlags is null)
                 {
-                    _MTPropertyFlags = 0;
+                    _MTPropertyFlags = GoMetaTypePropertyModes.None;
                     MTPropertyModes.GetFlags()
                         .Where(x => KnownPropertyFlags.Contains(x))
                         .ToList()

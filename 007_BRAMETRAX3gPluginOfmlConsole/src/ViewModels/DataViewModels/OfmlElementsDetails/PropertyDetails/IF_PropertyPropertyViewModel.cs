@@ -1,7 +1,6 @@
 using BRAMETRA.Ofml.DataTypes;
 using BRAMETRA.Ofml.Packages;
 using BRAMETRA.Ofml.Packages.brametra.found;
-using System.Diagnostics.CodeAnalysis;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.PropertyDetails
 {

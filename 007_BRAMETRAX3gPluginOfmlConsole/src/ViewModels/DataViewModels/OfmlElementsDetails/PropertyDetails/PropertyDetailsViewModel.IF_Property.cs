@@ -28,7 +28,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         protected override PropertyDescriptorCollection CreatePropertyCollection()
         {
             var properties = new List<OfmlPropertyDescriptor>();
-            foreach (var propKey in (List<Symbol>)PropertyElement.GetPropertyKeys())
+            foreach (var propKey in PropertyElement.GetPropertyKeys())
             {
                 var ofmlProperty = GetPropertyDescriptor(propKey);
                 if (ShowInvisibleProperties || ofmlProperty.IsBrowsable)
@@ -37,8 +37,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
                 }
             }
 
-            var arr = properties.ToArray();
-            return new PropertyDescriptorCollection(arr);
+            return new PropertyDescriptorCollection(properties.ToArray());
         }
 
         #endregion Methods

@@ -10,7 +10,6 @@ using DataAnnotations = System.ComponentModel.DataAnnotations;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails.brametra.afml
 {
-    using X3gPlugin = X3g.Plugin;
     public class PrimitiveViewModel : DetailsViewModel<Primitive>
     {
         private string _Name;

@@ -1,7 +1,5 @@
-using BRAMETRA.Ofml.DataTypes;
 using BRAMETRA.Ofml.Packages.brametra.afml;
 using BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
-using BRAMETRA.X3gPlugin.OfmlConsole.Properties;
 using System;
 using System.Linq;
 using ComponentModel = System.ComponentModel;
@@ -9,7 +7,6 @@ using DataAnnotations = System.ComponentModel.DataAnnotations;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails.brametra.afml
 {
-    using X3gPlugin = X3g.Plugin;
     public class TopViewModel : PrimitiveViewModel
     {
         private bool _IsVisible;

@@ -1,6 +1,4 @@
 using BRAMETRA.Ofml.Packages.ofml.oi;
-using BRAMETRA.X3gPlugin.OfmlConsole.Localization.Views;
-using DataAnnotations = System.ComponentModel.DataAnnotations;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.CommonDetails.ofml.oi
 {

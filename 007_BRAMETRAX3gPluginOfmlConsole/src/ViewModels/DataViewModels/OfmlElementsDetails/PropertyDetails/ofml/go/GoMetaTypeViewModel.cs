@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Linq;
 using BRAMETRA.Ofml.Packages;
-using BRAMETRA.Ofml.Packages.brametra.found;
 
 namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsDetails.PropertyDetails.ofml.go
 {
@@ -21,7 +20,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
         {
             var propertyCollection = new List<PropertyDescriptor>();
             var propertyMetaTypes = PropertyElement.MTPropInfos;
-            foreach (var property in ((xxBase)PropertyElement).GetPropKeys())
+            foreach (var property in PropertyElement.GetPropKeys())
             {
                 PropertyDescriptor descriptor = null;
                 if (propertyMetaTypes.ContainsKey(property))
