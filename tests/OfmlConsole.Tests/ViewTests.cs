@@ -18,7 +18,7 @@ namespace OfmlConsole.Tests
         {
             var root = new DirectoryInfo(AppContext.BaseDirectory);
             while (!File.Exists(Path.Combine(root.FullName, "OfmlConsole.slnx"))) root = root.Parent;
-            var xamlFiles = Directory.GetFiles(Path.Combine(root.FullName, "007_BRAMETRAX3gPluginOfmlConsole"), "*.xaml", SearchOption.AllDirectories);
+            var xamlFiles = Directory.GetFiles(Path.Combine(root.FullName, "BRAMETRA.X3gPlugin.OfmlConsole"), "*.xaml", SearchOption.AllDirectories);
             Assert.NotEmpty(xamlFiles);
 
             var unresolved = (from file in xamlFiles
