@@ -123,7 +123,8 @@ namespace OfmlConsole.Tests
         public void DetailsViewListsTheDisplayedPropertiesOfEachDetail()
         {
             var details = new ObjectDetailsViewViewModel(_Doc, _License, _Log);
-            Select(Scene("sjRows"));
+            var articleInstance = Scene("sjRows");
+            Select(articleInstance);
 
             var rows = DetailsRowViewModel.GetRows(details.CurrentObjectDetails[0]);
             Assert.Equal(new[] { "Name", "Type" }, rows.Take(2).Select(x => x.Name));
@@ -135,6 +136,11 @@ namespace OfmlConsole.Tests
             position.Children[0].Value = "7";
             Assert.Equal(7f, OfmlEval.Objects["sjRows"].Position.x);
             Assert.Equal("7", position.Children[0].Value);
+
+            // a visible top element lists its visibility, also where its two-part name does not let it be changed
+            articleInstance.SetSelectedObject(new OfmlObject("sjRows.top", "::brametra::afml::Top", OfmlEval.Objects["sjRows"]));
+            Select(articleInstance);
+            Assert.Equal("True", DetailsRowViewModel.GetRows(details.CurrentObjectDetails[0]).Single(x => x.Name == "Is visible").Value);
 
             // the property details describe themselves: each OFML property with its own rows beneath it
             var root = new OfmlObject("sjRowsMeta", "::ofml::go::GoMetaType", null, "::ofml::xoi::xOiPlElement", "::ofml::oi::OiPlElement") { Article = true };

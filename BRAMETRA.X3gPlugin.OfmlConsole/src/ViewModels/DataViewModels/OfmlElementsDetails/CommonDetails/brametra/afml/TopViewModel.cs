@@ -82,7 +82,7 @@ namespace BRAMETRA.X3gPlugin.OfmlConsole.ViewModels.DataViewModels.OfmlElementsD
 
         private void EvalProperties()
         {
-            this.IsVisible = !this.TopElement.IsHidden();
+            SetProperty(ref this._IsVisible, !this.TopElement.IsHidden(), nameof(IsVisible));
             this.IsSelectable = this.TopElement.IsSelectable();
             this.IsEnabledCD = this.TopElement.IsEnabledCD();
         }
